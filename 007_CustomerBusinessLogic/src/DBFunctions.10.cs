@@ -11,7 +11,7 @@ namespace Customer_BusinessLogic
     /// finally, so no connection outlives a call. Errors are written to Application_Log rather than
     /// thrown, and callers only see them through the return value.
     /// </summary>
-    public class DBFunctions : DataBase
+    public partial class DBFunctions : DataBase
     {
         /// <summary>
         /// Returns null when the procedure or connection fails, and callers must check for null

@@ -170,6 +170,81 @@ namespace Customer_DataAccess.DataProviders
         public string Comment { get; set; }
     }
 
+    /// <summary>
+    /// Attendance-app login result: Res 1 OK, 0 wrong user or password, -1 read error; ResText is the message shown.
+    /// </summary>
+    public class DP_LoginResItems
+    {
+        public int Res { get; set; }
+        public string ResText { get; set; }
+        public string UserId { get; set; }
+        public string UserType { get; set; }
+        public string UserName { get; set; }
+        public string AgentId { get; set; }
+        public string AgentName { get; set; }
+        public bool IsActive { get; set; }
+    }
+
+    /// <summary>
+    /// Employee row for the clock-in terminal.
+    /// </summary>
+    public class DP_EmployeeListItems
+    {
+        public string Id { get; set; }
+        public string FullName { get; set; }
+        public string Password { get; set; }
+        public string EmployeeGroupId { get; set; }
+    }
+
+    /// <summary>
+    /// Working hours of an employee group on one day of the week.
+    /// </summary>
+    public class DP_HoursOfWorksListItems
+    {
+        public string Id { get; set; }
+        public string EmployeeGroupId { get; set; }
+        public string DayOfWeek { get; set; }
+        public string StartTime { get; set; }
+        public string EndTime { get; set; }
+        public string Comment { get; set; }
+        public string Title { get; set; }
+        public string DayOfWeekText { get; set; }
+    }
+
+    /// <summary>
+    /// Attendance (in/out) row from the employee database; dates and times are display strings.
+    /// </summary>
+    public class DP_InOutListItems
+    {
+        public string Id { get; set; }
+        public string EmployeeId { get; set; }
+        public string FullName { get; set; }
+        public string Date { get; set; }
+        public string InTime { get; set; }
+        public string InComment { get; set; }
+        public string OutTime { get; set; }
+        public string OutComment { get; set; }
+        public string Duration { get; set; }
+        public string DayName { get; set; }
+    }
+
+    /// <summary>
+    /// One day of the monthly attendance report; times are display strings.
+    /// </summary>
+    public class DP_MonthlyReportListItems
+    {
+        public string Id { get; set; }
+        public string Date { get; set; }
+        public string DayName { get; set; }
+        public string InTime { get; set; }
+        public string OutTime { get; set; }
+        public string Duration { get; set; }
+        public string DelayTime { get; set; }
+        public string LowTime { get; set; }
+        public string ExtraTime { get; set; }
+        public string Comment { get; set; }
+    }
+
 
     /// <summary>
     /// Password-recovery outcome: ResId is the numeric result code and Message is the text shown to
@@ -192,5 +267,46 @@ namespace Customer_DataAccess.DataProviders
         public String FullName { get; set; }
         public String FullAddress { get; set; }
         public String ShopName { get; set; }
+    }
+}
+
+namespace Customer_DataAccess.DataProviders
+{
+    /// <summary>
+    /// Person (customer) record sent to Pr_InsUp_Person and the free-pack sign-up procedures.
+    /// </summary>
+    public class DP_PersonItems
+    {
+        public string Id { get; set; }
+        public string AgentId { get; set; }
+        public string FullName { get; set; }
+        public string GroupId { get; set; }
+        public string GroupText { get; set; }
+        public string ShopName { get; set; }
+        public DateTime Birthdate { get; set; }
+        public string NationalCode { get; set; }
+        public string Phone { get; set; }
+        public string Mobile { get; set; }
+        public string KnowWayId { get; set; }
+        public string KnowWayText { get; set; }
+        public string CityId { get; set; }
+        public string CityText { get; set; }
+        public string FullAddress { get; set; }
+        public string Comment { get; set; }
+        public string MaxPackCount { get; set; }
+    }
+
+    /// <summary>
+    /// Other cost of a customer pack; the amounts are whole units.
+    /// </summary>
+    public class OtherCostItems
+    {
+        public string UserId { get; set; }
+        public string PersonPackId { get; set; }
+        public string TotalAmount { get; set; }
+        public string Discount { get; set; }
+        public string FinalAmount { get; set; }
+        public string BradetoAccNumber { get; set; }
+        public string Comment { get; set; }
     }
 }
