@@ -92,7 +92,7 @@ namespace AllaVex
                 if (Callback.Status == "2")
                 {
                     //تایید تراکنش
-                    var client = new RestClient("https://sep.shaparak.ir/verifyTxnRandomSessionkey/ipg/VerifyTransaction");
+                    var client = new RestClient(SepPayTest.SepBaseUrl + "/verifyTxnRandomSessionkey/ipg/VerifyTransaction");
                     client.Timeout = -1;
                     RestRequest request = new RestRequest(Method.POST);
                     request.AddHeader("Content-Type", "application/json");

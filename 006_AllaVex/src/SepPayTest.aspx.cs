@@ -36,6 +36,9 @@ namespace AllaVex
         protected TextBox txtId;
         protected Button btnGetToken;
 
+        // The gateway's base address, from Web.config; today's address when the setting is absent.
+        internal static string SepBaseUrl => System.Configuration.ConfigurationManager.AppSettings["SepBaseUrl"] ?? "https://sep.shaparak.ir";
+
         protected void Page_Load(object sender, EventArgs e)
         {
 
@@ -45,7 +48,7 @@ namespace AllaVex
         {
 
 
-            var client = new RestClient("https://sep.shaparak.ir/onlinepg/onlinepg");
+            var client = new RestClient(SepBaseUrl + "/onlinepg/onlinepg");
             client.Timeout = -1;
             var request = new RestRequest(Method.POST);
             request.AddHeader("Content-Type", "application/json");
@@ -73,7 +76,7 @@ namespace AllaVex
 
             if (tokenResult!=null && tokenResult.status==1 && !string.IsNullOrEmpty(tokenResult.token))
             {
-                Response.Redirect("https://sep.shaparak.ir/OnlinePG/SendToken?token=" + tokenResult.token);
+                Response.Redirect(SepBaseUrl + "/OnlinePG/SendToken?token=" + tokenResult.token);
 
 
             }

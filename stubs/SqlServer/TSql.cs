@@ -1,6 +1,6 @@
 // The T-SQL that the project's database scripts and inline SQL use, run on SQLite. Part of the SQL
 // Server stand-in (see Program.cs). It covers: batches split on GO; CREATE TABLE (IDENTITY, DEFAULT
-// GETDATE()); CREATE [OR ALTER] PROC[EDURE] with defaults and OUTPUT parameters; DECLARE, SET and
+// GETDATE()); CREATE [OR ALTER] PROC[EDURE] with defaults and OUTPUT parameters; DECLARE, SET, THROW and
 // SELECT @v = ...; IF/ELSE, WHILE, BEGIN/END, RETURN; INSERT, UPDATE, DELETE and SELECT (joins,
 // grouping, CTEs, TOP n, EXISTS); SCOPE_IDENTITY(), GETDATE(), ISNULL, LEN, CAST/CONVERT (DATE, TIME
 // too), CONCAT, DATEADD/DATEDIFF/DATEPART, YEAR/MONTH/DAY; N'' literals and [bracketed] names; and
@@ -38,6 +38,7 @@ namespace SqlServerStandIn
     class DeclareStmt : Stmt { public List<(string Name, string Type, List<Tok> Init)> Vars = new List<(string, string, List<Tok>)>(); }
     class SetStmt : Stmt { public string Name; public List<Tok> Expr; }
     class ReturnStmt : Stmt { }
+    class ThrowStmt : Stmt { public List<Tok> Args; }
     class SqlStmt : Stmt { public List<Tok> Toks; }
     class NoopStmt : Stmt { }
 
@@ -200,7 +201,7 @@ namespace SqlServerStandIn
 
         // ---------------------------------------------------------------- parser
 
-        static readonly string[] StmtStart = { "BEGIN", "SELECT", "INSERT", "UPDATE", "DELETE", "SET", "DECLARE", "RETURN", "IF", "WHILE", "WITH", "PRINT", "CREATE", "DROP" };
+        static readonly string[] StmtStart = { "BEGIN", "SELECT", "INSERT", "UPDATE", "DELETE", "SET", "DECLARE", "RETURN", "IF", "WHILE", "WITH", "PRINT", "CREATE", "DROP", "THROW" };
 
         static bool StartsStmt(Tok x) => StmtStart.Any(k => x.Is(k));
 
@@ -303,6 +304,7 @@ namespace SqlServerStandIn
                 Semi(t, ref p);
                 return new SetStmt { Name = n, Expr = e };
             }
+            if (f.Is("THROW")) { p++; var a = Until(t, ref p, false); Semi(t, ref p); return new ThrowStmt { Args = a }; }
             if (f.Is("SET") || f.Is("PRINT")) { p++; Until(t, ref p, false); Semi(t, ref p); return new NoopStmt(); }
             if (f.Is("RETURN"))
             {
@@ -327,7 +329,7 @@ namespace SqlServerStandIn
             {
                 Tok x = t[p];
                 if (depth == 0 && cases == 0 && (x.Is(";") || x.Is("END") || x.Is("ELSE") || (comma && x.Is(",")))) break;
-                if (depth == 0 && cases == 0 && r.Count > 0 && (x.Is("IF") || x.Is("DECLARE") || x.Is("RETURN") || x.Is("WHILE") || (x.Is("BEGIN") && !r.Last().Is("BEGIN")))) break;
+                if (depth == 0 && cases == 0 && r.Count > 0 && (x.Is("IF") || x.Is("DECLARE") || x.Is("RETURN") || x.Is("WHILE") || x.Is("THROW") || (x.Is("BEGIN") && !r.Last().Is("BEGIN")))) break;
                 if (x.Is("(")) depth++;
                 if (x.Is(")")) depth--;
                 if (x.Is("CASE")) cases++;
@@ -365,6 +367,11 @@ namespace SqlServerStandIn
                     sv.Value = Coerce(Eval(st.Expr, vars), sv.Type);
                     break;
                 case ReturnStmt _: throw new ReturnSignal();
+                case ThrowStmt th:
+                    {
+                        int c1 = th.Args.FindIndex(z => z.Is(",")), c2 = th.Args.FindLastIndex(z => z.Is(","));
+                        throw new TSqlException(Convert.ToInt32(Eval(th.Args.GetRange(0, c1), vars)), Convert.ToString(Eval(th.Args.GetRange(c1 + 1, c2 - c1 - 1), vars)));
+                    }
                 case SqlStmt q: RunSql(q.Toks, vars, results); break;
             }
         }

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="MarketerService.asmx.cs" Class="AllaVex.MarketerService" %>

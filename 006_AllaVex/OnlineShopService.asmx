@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="OnlineShopService.asmx.cs" Class="AllaVex.OnlineShopService" %>

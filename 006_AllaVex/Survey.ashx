@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="Survey.ashx.cs" Class="AllaVex.Survey" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="WebService_AdminReporter.asmx.cs" Class="AllaVex.WebService_AdminReporter" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="smslinerequest.ashx.cs" Class="AllaVex.smslinerequest" %>

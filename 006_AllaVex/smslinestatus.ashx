@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="smslinestatus.ashx.cs" Class="AllaVex.smslinestatus" %>
