@@ -3,11 +3,12 @@
 # Web.config, bin/), starts the SQL Server stand-in with database/*.sql, then Debian's
 # fastcgi-mono-server4 (which also hosts the outside-service stand-ins under /stubs/) behind nginx.
 # Ctrl-C stops them all; so does `./start.sh stop`.
-# Usage: ./start.sh [--port 8080] [--sql-port 14330]
+# Usage: ./start.sh [--port 8080] [--sql-port 14330] [--run DIR]   (DIR holds the laid-out site, data and logs; default run/)
 set -euo pipefail
 cd "$(dirname "$0")"
 root=$(pwd)
 run="$root/run"
+[ "${1:-}" = "stop" ] && [ -n "${2:-}" ] && run=$2
 port=8080
 sqlport=14330
 if [ "${1:-}" = "stop" ]; then
@@ -18,6 +19,7 @@ while [ $# -gt 0 ]; do
   case "$1" in
     --port) port=$2; shift 2 ;;
     --sql-port) sqlport=$2; shift 2 ;;
+    --run) run=$2; shift 2 ;;
     *) echo "unknown option $1" >&2; exit 2 ;;
   esac
 done
@@ -38,7 +40,7 @@ sed -e "s/127.0.0.1,14330/127.0.0.1,$sqlport/g" -e "s/127.0.0.1:8080/127.0.0.1:$
     -e "s|value=\"App_Data/stubs\"|value=\"$run/site/App_Data/stubs\"|" 006_AllaVex/Web.config > "$run/site/Web.config"
 touch "$run/site/App_Data/stubs/smspanel/accounts.txt" "$run/site/App_Data/stubs/smspanel/outbox.txt"
 
-cleanup() { "$root/start.sh" stop; }
+cleanup() { "$root/start.sh" stop "$run"; }
 trap cleanup EXIT INT TERM
 
 mono stubs/SqlServer/bin/Debug/net48/SqlServerStandIn.exe --port "$sqlport" --user sa --password 'StandIn#1' \
@@ -65,10 +67,8 @@ http {
     root $run/site;
     location / {
       include /etc/nginx/fastcgi_params;
-      fastcgi_split_path_info ^(.+?\.(?:aspx|asmx|ashx))(/.*)\$;
       fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
-      fastcgi_param PATH_INFO \$fastcgi_path_info;
-      fastcgi_param PATH_TRANSLATED \$document_root\$fastcgi_script_name;
+      fastcgi_param PATH_INFO "";
       fastcgi_pass 127.0.0.1:$fcgiport;
     }
   }
