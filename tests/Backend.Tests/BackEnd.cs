@@ -1,0 +1,104 @@
+using System;
+using System.Configuration;
+using System.Data;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+namespace Backend.Tests
+{
+    // Starts the back end once (./start.sh on free ports, its own run folder) for every test of the
+    // "back end" collection, and points this process's configuration at it, so that the service
+    // classes called in-process and the pages called over HTTP share its databases and stand-ins.
+    public class BackEnd : IDisposable
+    {
+        public static readonly string Root = FindRoot();
+        public readonly int Port, SqlPort;
+        public readonly string RunDir;
+        readonly Process start;
+
+        public BackEnd()
+        {
+            Port = FreePort();
+            SqlPort = FreePort();
+            RunDir = Path.Combine(Path.GetTempPath(), "backend-tests-" + Port);
+            start = Process.Start(new ProcessStartInfo("bash", $"start.sh --port {Port} --sql-port {SqlPort} --run {RunDir}")
+            { WorkingDirectory = Root, UseShellExecute = false, RedirectStandardOutput = true });
+            var deadline = DateTime.Now.AddMinutes(3);
+            while (!start.StandardOutput.ReadLine()?.StartsWith("Back end on") ?? false)
+                if (DateTime.Now > deadline || start.HasExited) throw new Exception("the back end did not start");
+            // this process reads the same settings as the site
+            File.Copy(Path.Combine(RunDir, "site", "Web.config"), AppDomain.CurrentDomain.SetupInformation.ConfigurationFile, true);
+            ConfigurationManager.RefreshSection("connectionStrings");
+            ConfigurationManager.RefreshSection("appSettings");
+            ConfigurationManager.RefreshSection("applicationSettings/AllaVex.Properties.Settings");
+            // Mono's RefreshSection does nothing: drop its cached configuration so the file is read again
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
+            object system = typeof(ConfigurationManager).GetField("configSystem", flags)?.GetValue(null);
+            system?.GetType().GetField("cfg", flags)?.SetValue(system, null);
+        }
+
+        public void Dispose()
+        {
+            Process.Start("bash", $"{Root}/start.sh stop {RunDir}").WaitForExit();
+            start.WaitForExit(10000);
+        }
+
+        static string FindRoot()
+        {
+            string d = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(d, "start.sh"))) d = Path.GetDirectoryName(d.TrimEnd('/'));
+            return d;
+        }
+
+        static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int p = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return p;
+        }
+
+        public string StubFile(string name) => Path.Combine(RunDir, "site", "App_Data", "stubs", name);
+
+        // Runs T-SQL on one of the stand-in's databases and returns its first result set.
+        public DataTable Sql(string catalog, string text)
+        {
+            using (var c = new SqlConnection($"Data Source=127.0.0.1,{SqlPort};Initial Catalog={catalog};User ID=sa;Password=StandIn#1;"))
+            {
+                var dt = new DataTable();
+                new SqlDataAdapter(new SqlCommand(text, c)).Fill(dt);
+                return dt;
+            }
+        }
+
+        // GET (or POST form fields) to the site; returns the status, Location header and body.
+        public (int Status, string Location, string Body) Http(string path, string form = null)
+        {
+            var req = (HttpWebRequest)WebRequest.Create($"http://127.0.0.1:{Port}/{path}");
+            req.AllowAutoRedirect = false;
+            if (form != null)
+            {
+                req.Method = "POST";
+                req.ContentType = "application/x-www-form-urlencoded";
+                byte[] b = Encoding.UTF8.GetBytes(form);
+                using (var s = req.GetRequestStream()) s.Write(b, 0, b.Length);
+            }
+            HttpWebResponse res;
+            try { res = (HttpWebResponse)req.GetResponse(); }
+            catch (WebException ex) when (ex.Response != null) { res = (HttpWebResponse)ex.Response; }
+            using (res)
+            using (var r = new StreamReader(res.GetResponseStream(), Encoding.UTF8))
+                return ((int)res.StatusCode, res.Headers["Location"], r.ReadToEnd());
+        }
+    }
+
+    [CollectionDefinition("back end")]
+    public class BackEndCollection : ICollectionFixture<BackEnd> { }
+}
