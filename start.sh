@@ -28,7 +28,9 @@ export MONO_IOMAP=all
 
 if [ ! -f 006_AllaVex/bin/Debug/net48/AllaVex.dll ] || [ ! -f stubs/SqlServer/bin/Debug/net48/SqlServerStandIn.exe ] || [ ! -f stubs/OutsideServices/bin/Debug/net48/OutsideServices.dll ] \
    || [ -n "$(find 00*/src stubs -name '*.cs' -newer 006_AllaVex/bin/Debug/net48/AllaVex.dll 2>/dev/null | head -1)" ]; then
-  dotnet build Backend.slnx -v q -nologo >/dev/null
+  for p in 006_AllaVex/AllaVex.csproj stubs/SqlServer/SqlServerStandIn.csproj stubs/OutsideServices/OutsideServices.csproj; do
+    dotnet build "$p" -v q -nologo >/dev/null
+  done
 fi
 
 rm -rf "$run/site" "$run/data" "$run/nginx"

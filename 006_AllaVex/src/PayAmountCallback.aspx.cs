@@ -53,7 +53,7 @@ namespace AllaVex
                 string subAccountName = resultTbl.Rows[0]["SubAccountName"].ToString();
 
                 int AmountMain = PackPrice;
-                PackPrice = (int)Math.Round(PackPrice + ((PackPrice / 100) * taxPrecent), 1);
+                PackPrice = (int)Math.Round(PackPrice + ((PackPrice / 100m) * taxPrecent), 1);
                 PackPrice = PackPrice / 10;
 
                 //Initialize Payment Gateway

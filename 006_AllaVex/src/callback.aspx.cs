@@ -53,7 +53,7 @@ namespace AllaVex
                         string SubAccountName = dtPack.Rows[0]["SubAccountName"].ToString();
                         int AmountToArian = Amount;
 
-                        Amount = (int)Math.Round(Amount + ((Amount / 100) * TaxPrecent), 1);
+                        Amount = (int)Math.Round(Amount + ((Amount / 100m) * TaxPrecent), 1);
                         Amount = Amount / 10;
 
                         DBExecuteCommand.DbInstance.Pr_Up_ChargeSMS_Packs(Id, "", "", "", 2);

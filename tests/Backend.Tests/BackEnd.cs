@@ -34,13 +34,17 @@ namespace Backend.Tests
                 if (DateTime.Now > deadline || start.HasExited) throw new Exception("the back end did not start");
             // this process reads the same settings as the site
             File.Copy(Path.Combine(RunDir, "site", "Web.config"), AppDomain.CurrentDomain.SetupInformation.ConfigurationFile, true);
-            ConfigurationManager.RefreshSection("connectionStrings");
-            ConfigurationManager.RefreshSection("appSettings");
-            ConfigurationManager.RefreshSection("applicationSettings/AllaVex.Properties.Settings");
-            // Mono's RefreshSection does nothing: drop its cached configuration so the file is read again
+            // Mono's RefreshSection does nothing: drop its cached configuration so that the file is read
+            // again, and keep that configuration after System.Web.Services, once loaded, installs its own
             var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
-            object system = typeof(ConfigurationManager).GetField("configSystem", flags)?.GetValue(null);
-            system?.GetType().GetField("cfg", flags)?.SetValue(system, null);
+            var field = typeof(ConfigurationManager).GetField("configSystem", flags);
+            object system = field.GetValue(null);
+            system.GetType().GetField("cfg", flags)?.SetValue(system, null);
+            new AllaVex.SymeRen.SMSPanel();
+            field.SetValue(null, system);
+            if (ConfigurationManager.ConnectionStrings["BradetoCon"] == null) throw new Exception("the back end's configuration was not read");
+            // Mono's settings provider does not read this file: give the shared SMS proxy the site's address
+            AllaVex.Classes.SMSArianCommand.SMSInstance.RalvirioService.Url = $"http://127.0.0.1:{Port}/stubs/SMSPanel.asmx";
         }
 
         public void Dispose()
@@ -66,6 +70,19 @@ namespace Backend.Tests
         }
 
         public string StubFile(string name) => Path.Combine(RunDir, "site", "App_Data", "stubs", name);
+
+        // The SMS panel stand-in's accounts: "user pass credit [parent]" each.
+        public void SmsAccounts(params string[] accounts) =>
+            File.WriteAllLines(StubFile("smspanel/accounts.txt"), Array.ConvertAll(accounts, a => string.Join("\t", (a + " ").Split(' '))));
+
+        public string[] SmsOutbox() => File.ReadAllLines(StubFile("smspanel/outbox.txt"));
+
+        // A test's own mark that the billing stand-in took a payment: "key<TAB>value" lines.
+        public void MarkPaid(string file, string line)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(StubFile(file)));
+            File.AppendAllText(StubFile(file), line + "\n");
+        }
 
         // Runs T-SQL on one of the stand-in's databases and returns its first result set.
         public DataTable Sql(string catalog, string text)
