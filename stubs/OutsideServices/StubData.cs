@@ -27,7 +27,7 @@ namespace OutsideServices
         {
             lock (gate)
             {
-                Directory.CreateDirectory(Dir);
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(Dir, file)));
                 File.WriteAllLines(Path.Combine(Dir, file), rows.Select(r => string.Join("\t", r)));
             }
         }
@@ -37,8 +37,8 @@ namespace OutsideServices
         {
             lock (gate)
             {
-                Directory.CreateDirectory(Dir);
                 string p = Path.Combine(Dir, file);
+                Directory.CreateDirectory(Path.GetDirectoryName(p));
                 File.AppendAllText(p, string.Join("\t", fields.Select(f => (f ?? "").Replace('\t', ' ').Replace('\n', ' '))) + "\n");
                 return File.ReadAllLines(p).Length;
             }
