@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using LorveVik;
 using DataAccess;
-using static PublicFunctions.PublicFunctions;
 
 namespace BusinessLogic
 {

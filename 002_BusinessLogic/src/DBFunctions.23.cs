@@ -3,8 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using DataAccess.DataProviders;
 using LorveVik;
-using PublicFunctions.Class_Persianext;
-using PublicFunctions.Class_Imaging;
 
 namespace BusinessLogic
 {
@@ -17,11 +15,11 @@ namespace BusinessLogic
         {
             // This call sets the shared static RunScript_Type. It starts from the BDF value so a
             // food-court setting left by an earlier call does not carry over.
-            DataAccess.Parameters.RunScript_Type = (int)DataAccess.DataBase.RunScript_Types.OnlyForBDF;
+            DataAccess.Parameters.RunScript_Type = (int)DataAccess.RunScriptType.None;
             // In food-court mode, this single query runs with the food-court script type for the
             // duration of the fill.
             if (DataAccess.Parameters.OpenFormsForFoodCourt)
-                DataAccess.Parameters.RunScript_Type = (int)DataAccess.DataBase.RunScript_Types.OnlyForFoodCourt;
+                DataAccess.Parameters.RunScript_Type = (int)DataAccess.RunScriptType.FoodCourt_EndDay_SellFactors;
 
             // Type, UserId and GroupId arrive as strings but are sent as Int/BigInt. SqlClient
             // converts them when the command executes, so a non-numeric string fails at execution,
@@ -37,7 +35,7 @@ namespace BusinessLogic
 
             // Resets the shared setting to BDF once the fill returns, so later calls are not left
             // in food-court mode. This reset runs only if FillMethod returns normally.
-            DataAccess.Parameters.RunScript_Type = (int)DataAccess.DataBase.RunScript_Types.OnlyForBDF;
+            DataAccess.Parameters.RunScript_Type = (int)DataAccess.RunScriptType.None;
             return Dt_Items;
         }
 

@@ -3,7 +3,7 @@ using DataAccess;
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using static DataAccess.DataProviders;
+using DataAccess.DataProviders;
 
 namespace BusinessLogic
 {

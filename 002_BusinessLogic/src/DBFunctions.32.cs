@@ -5,7 +5,6 @@ using System.Data;
 using LorveVik;
 
 using DataAccess.DataProviders;
-using DataAccess.Result;
 using System.Data.SqlClient;
 
 namespace BusinessLogic

@@ -463,7 +463,7 @@ namespace BusinessLogic
             // In food-court mode the run type is switched to General before Command_SP builds the
             // command. The assignment stays in Parameters and is not reset afterwards, so later
             // calls see it too.
-            if (Parameters.OpenFormsForFoodCourt) Parameters.RunScript_Type = (int)DataBase.enRunScriptType.General;
+            if (Parameters.OpenFormsForFoodCourt) Parameters.RunScript_Type = (int)RunScriptType.None;
             Command_SP("Pr_InsUp_SalesTargeting");
             SqlCmd.Parameters.AddWithValue("@Id", Data.Id).SqlDbType = SqlDbType.BigInt;
             SqlCmd.Parameters.AddWithValue("@RefType", Data.RefType).SqlDbType = SqlDbType.Int;
@@ -485,7 +485,7 @@ namespace BusinessLogic
         {
             // This uses the same food-court switch as Pr_InsUp_SalesTargeting, and it must stay
             // ahead of Command_SP.
-            if (Parameters.OpenFormsForFoodCourt) Parameters.RunScript_Type = (int)DataBase.enRunScriptType.General;
+            if (Parameters.OpenFormsForFoodCourt) Parameters.RunScript_Type = (int)RunScriptType.None;
             Command_SP("Pr_Select_SalesTargeting");
             SqlCmd.Parameters.AddWithValue("@FromDate", FromDate).SqlDbType = SqlDbType.DateTime;
             SqlCmd.Parameters.AddWithValue("@ToDate", ToDate).SqlDbType = SqlDbType.DateTime;
@@ -505,7 +505,7 @@ namespace BusinessLogic
         public DataTable Pr_Select_ProductionAnalysis_BySell_Total(bool Shift, DateTime FromDate, DateTime ToDate, string CodeName, string Code, string Name, string Group)
         {
             // This uses the same food-court switch, set before the command is built.
-            if(Parameters.OpenFormsForFoodCourt) Parameters.RunScript_Type = (int)DataBase.enRunScriptType.General;
+            if(Parameters.OpenFormsForFoodCourt) Parameters.RunScript_Type = (int)RunScriptType.None;
             Command_SP("Pr_Select_ProductionAnalysis_BySell_Total");
             SqlCmd.Parameters.AddWithValue("@Shift", Shift).SqlDbType = SqlDbType.Bit;
             SqlCmd.Parameters.AddWithValue("@FromDate", FromDate).SqlDbType = SqlDbType.DateTime;

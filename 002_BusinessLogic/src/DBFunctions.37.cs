@@ -7,7 +7,7 @@ using System.Data.SqlClient;
 
 namespace BusinessLogic
 {
-    public class DBFunctions : DataBase
+    public partial class DBFunctions : DataBase
     {
         #region Dibal
 

@@ -1,5 +1,6 @@
 using LorveVik;
 using DataAccess;
+using DataProviders = DataAccess.DataProviders;
 using System;
 using System.Data;
 using System.Data.SqlClient;

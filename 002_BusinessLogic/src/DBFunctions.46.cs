@@ -85,7 +85,7 @@ namespace BusinessLogic
         {
             DataAccess.Parameters.RunScript_Type = 0;
             string Script = "SELECT * FROM dbo.ProductGroups";
-            return base.Run_Query(Script, false);
+            return Run_Query(Script, false);
         }
 
         /// <summary>

@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlClient;
 using DataAccess.DataProviders;
 using PublicFunctions;
-using DataAccess.POSMessage;
 
 namespace BusinessLogic
 {

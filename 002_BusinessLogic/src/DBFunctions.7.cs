@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using LorveVik;
 using DataAccess.DataProviders;
-using DataAccess.Interfaces;
 
 namespace BusinessLogic
 {

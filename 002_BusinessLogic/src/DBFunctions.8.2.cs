@@ -10,9 +10,9 @@ namespace BusinessLogic
     {
         public DataSet Pr_Select_Factor1Report(bool Shift, DateTime StartDateTime, DateTime EndDateTime, string FromFactorNumber, string ToFactorNumber)
         {
-            Parameters.RunScript_Type = (int)Parameters.RunScript_Types.Normal;
+            Parameters.RunScript_Type = (int)RunScriptType.None;
             if (Parameters.OpenFormsForFoodCourt)
-                Parameters.RunScript_Type = (int)Parameters.RunScript_Types.FoodCourt;
+                Parameters.RunScript_Type = (int)RunScriptType.FoodCourt_EndDay_SellFactors;
             Command_SP("Pr_Select_Factor1Report");
             SqlCmd.Parameters.AddWithValue("@Shift", Shift).SqlDbType = SqlDbType.Bit;
             SqlCmd.Parameters.AddWithValue("@StartDateTime", StartDateTime).SqlDbType = SqlDbType.DateTime;
@@ -23,15 +23,15 @@ namespace BusinessLogic
             SqlDataAdapter SqlDA = new SqlDataAdapter();
             SqlDA.SelectCommand = SqlCmd;
             SqlDA.Fill(DS);
-            Parameters.RunScript_Type = (int)Parameters.RunScript_Types.Normal;
+            Parameters.RunScript_Type = (int)RunScriptType.None;
             return DS;
         }
 
         public DataSet Pr_Select_Factor2Report(bool Shift, DateTime StartDateTime, DateTime EndDateTime, string FromFactorNumber, string ToFactorNumber)
         {
-            Parameters.RunScript_Type = (int)Parameters.RunScript_Types.Normal;
+            Parameters.RunScript_Type = (int)RunScriptType.None;
             if (Parameters.OpenFormsForFoodCourt)
-                Parameters.RunScript_Type = (int)Parameters.RunScript_Types.FoodCourt;
+                Parameters.RunScript_Type = (int)RunScriptType.FoodCourt_EndDay_SellFactors;
             Command_SP("Pr_Select_Factor2Report");
             SqlCmd.Parameters.AddWithValue("@Shift", Shift).SqlDbType = SqlDbType.Bit;
             SqlCmd.Parameters.AddWithValue("@StartDateTime", StartDateTime).SqlDbType = SqlDbType.DateTime;
@@ -42,7 +42,7 @@ namespace BusinessLogic
             SqlDataAdapter SqlDA = new SqlDataAdapter();
             SqlDA.SelectCommand = SqlCmd;
             SqlDA.Fill(DS);
-            Parameters.RunScript_Type = (int)Parameters.RunScript_Types.Normal;
+            Parameters.RunScript_Type = (int)RunScriptType.None;
             return DS;
         }
 
@@ -66,9 +66,9 @@ namespace BusinessLogic
 
         public DataTable Pr_Select_Factor5Report(bool Shift, DateTime StartDateTime, DateTime EndDateTime, string FromFactorNumber, string ToFactorNumber)
         {
-            Parameters.RunScript_Type = (int)Parameters.RunScript_Types.Normal;
+            Parameters.RunScript_Type = (int)RunScriptType.None;
             if (Parameters.OpenFormsForFoodCourt)
-                Parameters.RunScript_Type = (int)Parameters.RunScript_Types.FoodCourt;
+                Parameters.RunScript_Type = (int)RunScriptType.FoodCourt_EndDay_SellFactors;
             Command_SP("Pr_Select_Factor5Report");
             SqlCmd.Parameters.AddWithValue("@Shift", Shift).SqlDbType = SqlDbType.Bit;
             SqlCmd.Parameters.AddWithValue("@StartDateTime", StartDateTime).SqlDbType = SqlDbType.DateTime;
@@ -76,7 +76,7 @@ namespace BusinessLogic
             SqlCmd.Parameters.AddWithValue("@FromFactorNumber", FromFactorNumber).SqlDbType = SqlDbType.BigInt;
             SqlCmd.Parameters.AddWithValue("@ToFactorNumber", ToFactorNumber).SqlDbType = SqlDbType.BigInt;
             DataTable DT = FillMethod();
-            Parameters.RunScript_Type = (int)Parameters.RunScript_Types.Normal;
+            Parameters.RunScript_Type = (int)RunScriptType.None;
             return DT;
         }
     }

@@ -5,6 +5,7 @@ using System.Linq;
 using PublicFunctions;
 using DataAccess;
 using DataAccess.DataProviders;
+using DataProviders = DataAccess.DataProviders;
 using LorveVik;
 namespace BusinessLogic
 {

@@ -227,7 +227,7 @@ namespace BusinessLogic
                 Qry += " OR t_show=0";
 
 
-            DataTable dt = base.Run_Query(Qry, false);
+            DataTable dt = Run_Query(Qry, false);
             if (dt == null || dt.Rows.Count == 0)
                 return "0";
             else
@@ -261,7 +261,7 @@ namespace BusinessLogic
                 Qry += " ORDER BY t_productID DESC";
             }
 
-            DataTable dt = base.Run_Query(Qry, false);
+            DataTable dt = Run_Query(Qry, false);
             // "0" means there is no neighbour in that direction. It is the same value returned for
             // a bad id, so callers cannot tell the two cases apart.
             if (dt == null || dt.Rows.Count == 0)

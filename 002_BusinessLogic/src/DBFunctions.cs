@@ -10,7 +10,7 @@ namespace BusinessLogic
 {
     public partial class DBFunctions : DataBase
     {
-        public DataTable Run_Query(string CommandText, bool SP_Text)
+        public DataTable Run_Query(string CommandText, bool SP_Text = false)
         {
             try
             {
@@ -28,7 +28,7 @@ namespace BusinessLogic
             finally { Parameters.RunScript_Type = 0; }
         }
 
-        public bool Run_NoOut_Query(string CommandText, bool SP_Text)
+        public bool Run_NoOut_Query(string CommandText, bool SP_Text = false)
         {
             try
             {

@@ -15,14 +15,14 @@ namespace BusinessLogic
         public DataTable Pr_Select_PersonGroups(string Id, int GroupType, string GroupName) 
         {
             if (Parameters.OpenFormsForFoodCourt)
-                Parameters.RunScript_Type = (int)Parameters.RunScript_Types.FoodCourt;
+                Parameters.RunScript_Type = (int)RunScriptType.FoodCourt_EndDay_SellFactors;
 
             Command_SP("Pr_Select_PersonGroups");
             SqlCmd.Parameters.AddWithValue("@Id", Id).SqlDbType = SqlDbType.BigInt;
             SqlCmd.Parameters.AddWithValue("@GroupType", GroupType).SqlDbType = SqlDbType.Int;
             SqlCmd.Parameters.AddWithValue("@GroupName", GroupName).SqlDbType = SqlDbType.NVarChar;
             DataTable DT = FillMethod();
-            Parameters.RunScript_Type = (int)Parameters.RunScript_Types.Normal;
+            Parameters.RunScript_Type = (int)RunScriptType.None;
             return DT;
         }
 

@@ -14,7 +14,7 @@ namespace LorveVik
         private static string LogFilePath = AppDomain.CurrentDomain.BaseDirectory + "\\Log";
         private static string LogFileName = "Log.txt";
 
-        public static void Write_To_LogFile(string System_Error_Message, string Our_Error_Message, string Reference_Error, string UserId="0", string PartName = "")
+        public static void Write_To_LogFile(string System_Error_Message, string Our_Error_Message, string Reference_Error = "", string UserId="0", string PartName = "")
 		{
 			string Message = "";
 

@@ -22,6 +22,8 @@ namespace SqlServerStandIn
             var server = new Server(opt["user"], opt["password"]);
             foreach (string f in Directory.GetFiles(opt["scripts"], "*.sql"))
                 server.AddDatabase(Path.GetFileNameWithoutExtension(f), f, data);
+            // like SQL Server, there is always a master database
+            if (!server.Databases.ContainsKey("master")) server.AddDatabase("master", null, data);
             var listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
             Console.WriteLine("SQL Server stand-in listening on 127.0.0.1:" + port);
@@ -45,7 +47,7 @@ namespace SqlServerStandIn
             string file = Path.Combine(dataDir, name + ".db");
             if (File.Exists(file)) File.Delete(file);
             var db = new Database(name, file);
-            db.RunScript(File.ReadAllText(script));
+            if (script != null) db.RunScript(File.ReadAllText(script));
             Databases[name] = db;
         }
     }

@@ -329,7 +329,7 @@ namespace SqlServerStandIn
             {
                 Tok x = t[p];
                 if (depth == 0 && cases == 0 && (x.Is(";") || x.Is("END") || x.Is("ELSE") || (comma && x.Is(",")))) break;
-                if (depth == 0 && cases == 0 && r.Count > 0 && (x.Is("IF") || x.Is("DECLARE") || x.Is("RETURN") || x.Is("WHILE") || x.Is("THROW") || (x.Is("BEGIN") && !r.Last().Is("BEGIN")))) break;
+                if (depth == 0 && cases == 0 && r.Count > 0 && ((x.Is("IF") && !r.Last().Is("TABLE")) || x.Is("DECLARE") || x.Is("RETURN") || x.Is("WHILE") || x.Is("THROW") || (x.Is("BEGIN") && !r.Last().Is("BEGIN")))) break;
                 if (x.Is("(")) depth++;
                 if (x.Is(")")) depth--;
                 if (x.Is("CASE")) cases++;

@@ -67,7 +67,7 @@ namespace DataAccess
         /// ScaleType 0, 1 and 2 choose the Dibal, Sadr and Karin settings. Any other value leaves
         /// every part empty, which gives an empty Data Source with integrated security.
         /// </summary>
-        public string CreateOnlineScaleConnectionString(int ScaleType)
+        public string CreateOnlineScaleConnectionString(int ScaleType = 0)
         {
             string consString = "";
             string strServer = "";

@@ -30,7 +30,12 @@ namespace DataAccess
             PaymentDocument,
             Person2Report,
             Products,
-            MoneyTransfers
+            MoneyTransfers,
+            SimpleCustomerList,
+            SimpleProdductList,
+            Members,
+            Project,
+            Task
         }
 
         public enum FormType
