@@ -16,7 +16,8 @@ namespace BusinessLogic
             {
                 if (Parameters.OpenFormsForFoodCourt) Parameters.RunScript_Type = 9;
                 if (SP_Text) Command_SP(CommandText); else Command_Text(CommandText);
-                daExecute.SelectCommand = SqlCmd;
+                daExecute = new SqlDataAdapter(SqlCmd);
+                dtResult = new DataTable();
                 daExecute.Fill(dtResult);
                 return dtResult;
             }

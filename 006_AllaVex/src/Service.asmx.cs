@@ -462,7 +462,7 @@ namespace AllaVex
             }
             if (dtAdmin.Rows.Count == 0)
             {
-                result = "امکان غیرفعالسازی از طریق این سیستم وجود ندارد.";
+                result = "امکان فعالسازی از طریق این سیستم وجود ندارد.";
                 return result;
             }
             adminAgentId = dtAdmin.Rows[0]["Id"].ToString();
@@ -485,7 +485,7 @@ namespace AllaVex
             }
             if (dtUser.Rows[0]["AgentId"].ToString() != "0")
             {
-                result = "کاربری شما مجوز غیرفعالسازی را ندارد.";
+                result = "کاربری شما مجوز فعالسازی را ندارد.";
                 return result;
             }
             agentId = dtUser.Rows[0]["Id"].ToString();

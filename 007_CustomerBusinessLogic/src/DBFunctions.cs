@@ -21,9 +21,9 @@ namespace Customer_BusinessLogic
                     Command_SP(CommandText);
                 else
                     Command_Text(CommandText);
-                daExecute.SelectCommand = SqlCmd;
-                // Fill adds rows to the shared dtResult, so repeated calls on the same instance
-                // may return earlier rows along with the new ones.
+                // Command_SP creates no adapter or table, so each call makes its own.
+                daExecute = new SqlDataAdapter(SqlCmd);
+                dtResult = new DataTable();
                 daExecute.Fill(dtResult);
                 return dtResult;
             }

@@ -423,7 +423,7 @@ namespace Customer_BusinessLogic
             catch (Exception ex)
             {
                 ResId = false;
-                Application_Log.Write_To_LogFile(ex.Message, "Pr_Ins_SMS_PersonInfo_Line_AfterSendByCustomer", "", "0", "");
+                Application_Log.Write_To_LogFile(ex.Message, "Pr_Ins_PersonPack_SMSInfo_AfterCreateSubAccount", "", "0", "");
             }
             finally
             {

@@ -105,6 +105,11 @@ namespace Backend.Tests
             Assert.Equal("کاربری شما غیرفعال می باشد.", Serial("off", "off-pass", code));
             Assert.Equal("کاربری شما مجوز تولید سریال فعالسازی ندارد.", Serial("agent", "agent-pass", code));
             Assert.Equal("کاربری شما مجوز غیرفعالسازی را ندارد.", svc.DeActive_System(Mac, "agent", "agent-pass", "2104", "001122334477"));
+            string activation = "";
+            string request = tl.Merge_Codes("2104", "001122334477", "2", "0");
+            Assert.Equal("امکان فعالسازی از طریق این سیستم وجود ندارد.", svc.Get_ActivateSerial_BySystemCode("AAAAAAAAAAAA", "staff", "staff-pass", request, ref activation));
+            Assert.Equal("کاربری شما مجوز فعالسازی را ندارد.", svc.Get_ActivateSerial_BySystemCode(Mac, "agent", "agent-pass", request, ref activation));
+            Assert.Equal("", activation);
             Assert.Equal(0, be.Sql("BradetoCustomers", "SELECT Id FROM PackSystems WHERE SystemCode = N'001122334477'").Rows.Count);
         }
 
