@@ -7,7 +7,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using Xunit;
 
 namespace Backend.Tests
@@ -29,9 +28,10 @@ namespace Backend.Tests
             RunDir = Path.Combine(Path.GetTempPath(), "backend-tests-" + Port);
             start = Process.Start(new ProcessStartInfo("bash", $"start.sh --port {Port} --sql-port {SqlPort} --run {RunDir}")
             { WorkingDirectory = Root, UseShellExecute = false, RedirectStandardOutput = true });
-            var deadline = DateTime.Now.AddMinutes(3);
-            while (!start.StandardOutput.ReadLine()?.StartsWith("Back end on") ?? false)
-                if (DateTime.Now > deadline || start.HasExited) throw new Exception("the back end did not start");
+            string line;
+            do line = start.StandardOutput.ReadLine();
+            while (line != null && !line.StartsWith("Back end on"));
+            if (line == null) throw new Exception("the back end did not start; see " + RunDir);
             // this process reads the same settings as the site
             File.Copy(Path.Combine(RunDir, "site", "Web.config"), AppDomain.CurrentDomain.SetupInformation.ConfigurationFile, true);
             // Mono's RefreshSection does nothing: drop its cached configuration so that the file is read
