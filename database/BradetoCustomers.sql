@@ -157,6 +157,8 @@ GO
 
 -- ===================================================================== online-shop admin panel
 
+-- @Password is the panel password as the client stores it (ForgetPassword saves the client's hash);
+-- OnlineShopService.LoginUser passes it in its first argument, named ShopName.
 CREATE PROCEDURE Pr_LoginUser_ForOnlineShop @NationalCode NVARCHAR(10), @Password NVARCHAR(100), @PackNumber BIGINT
 AS
 BEGIN
