@@ -536,7 +536,7 @@ namespace SqlServerStandIn
                 if (w == "TOP")
                 {
                     string n;
-                    if (next.Is("(")) { n = t[i + 2].Kind == K.Var ? t[i + 2].Text : t[i + 2].Text; if (t[i + 2].Kind == K.Var) used.Add(n); i += 3; }
+                    if (next.Is("(")) { n = t[i + 2].Text; if (t[i + 2].Kind == K.Var) used.Add(n); i += 3; }
                     else { n = next.Text; if (next.Kind == K.Var) used.Add(n); i += 1; }
                     tops.Push((depth, n));
                     continue;

@@ -50,7 +50,7 @@ namespace SqlServerStandIn
 
     public class TdsSession
     {
-        static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
+        static readonly byte[] Collation = TdsWriter.Collation;
         const int PacketSize = 4096;
         readonly Server server;
         readonly TcpClient client;
@@ -275,7 +275,8 @@ namespace SqlServerStandIn
     public class TdsWriter
     {
         readonly MemoryStream s = new MemoryStream();
-        static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
+        // SQL_Latin1_General_CP1_CI_AS
+        public static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
         public byte[] ToArray() => s.ToArray();
         public void Byte(byte b) => s.WriteByte(b);
         public void Bytes(byte[] b) => s.Write(b, 0, b.Length);
