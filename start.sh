@@ -79,9 +79,11 @@ CONF
 nginx -c "$run/nginx/nginx.conf" -g 'daemon off;' &
 echo $! > "$run/nginx.pid"
 
-for i in $(seq 1 60); do
-  if curl -s -o /dev/null "http://127.0.0.1:$port/Service.asmx" 2>/dev/null; then break; fi
+up=
+for i in $(seq 1 120); do
+  if curl -sf -o /dev/null "http://127.0.0.1:$port/Service.asmx" 2>/dev/null; then up=1; break; fi
   sleep 1
 done
+if [ -z "$up" ]; then echo "Service.asmx did not answer; see the logs in $run/ (sqlserver.log, fastcgi.log, nginx/error.log)." >&2; exit 1; fi
 echo "Back end on http://127.0.0.1:$port/ (SQL Server stand-in on 127.0.0.1,$sqlport). Ctrl-C stops it."
 wait
