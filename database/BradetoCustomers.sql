@@ -93,7 +93,7 @@ END
 GO
 
 -- @PackId carries the pack number, as the licence callers send it. @SystemType -1 matches any type.
--- @ResId: 1 active, 0 inactive or not registered.
+-- An active row wins. @ResId: 1 active, 0 inactive or not registered.
 CREATE PROCEDURE Pr_Check_SystemState @PackId BIGINT, @SystemCode NVARCHAR(20), @SystemType INT, @Version NVARCHAR(20), @ResId INT OUTPUT
 AS
 BEGIN
@@ -103,7 +103,7 @@ BEGIN
     SELECT TOP 1 @Id = s.Id, @IsActive = s.IsActive
     FROM PackSystems s INNER JOIN PersonPacks pp ON pp.Id = s.PersonPackId
     WHERE pp.PackNumber = @PackId AND s.SystemCode = @SystemCode AND (@SystemType = -1 OR s.SystemType = @SystemType)
-    ORDER BY s.IsActive;
+    ORDER BY s.IsActive DESC;
     IF @Id IS NULL
         RETURN;
     UPDATE PackSystems SET Version = @Version, LastCheck = GETDATE() WHERE Id = @Id;

@@ -144,7 +144,7 @@ END
 GO
 
 -- One row per day of the range: first in, last out, minutes worked, minutes late against the group's
--- start time, minutes short of and beyond the group's working hours of that weekday.
+-- first block's start, minutes short of and beyond the sum of the group's working blocks of that weekday.
 CREATE PROCEDURE Pr_Select_MonthlyReport @EmployeeId BIGINT, @FromDate DATE, @ToDate DATE
 AS
 BEGIN
@@ -153,9 +153,10 @@ BEGIN
         SELECT Date, MIN(InTime), MAX(OutTime), SUM(ISNULL(DATEDIFF(MINUTE, InTime, OutTime), 0)), MAX(ISNULL(InComment, N''))
         FROM InOutTimes WHERE EmployeeId = @EmployeeId GROUP BY Date),
     Plan (Date, StartTime, Planned) AS (
-        SELECT d.Date, h.StartTime, DATEDIFF(MINUTE, h.StartTime, h.EndTime)
+        SELECT d.Date, MIN(h.StartTime), SUM(DATEDIFF(MINUTE, h.StartTime, h.EndTime))
         FROM Days d INNER JOIN Employees e ON e.Id = @EmployeeId
-            INNER JOIN HoursOfWorks h ON h.EmployeeGroupId = e.EmployeeGroupId AND h.DayOfWeek = DATEPART(WEEKDAY, d.Date))
+            INNER JOIN HoursOfWorks h ON h.EmployeeGroupId = e.EmployeeGroupId AND h.DayOfWeek = DATEPART(WEEKDAY, d.Date)
+        GROUP BY d.Date)
     SELECT d.Date,
         CASE DATEPART(WEEKDAY, d.Date) WHEN 1 THEN N'یکشنبه' WHEN 2 THEN N'دوشنبه' WHEN 3 THEN N'سه شنبه' WHEN 4 THEN N'چهارشنبه'
             WHEN 5 THEN N'پنجشنبه' WHEN 6 THEN N'جمعه' ELSE N'شنبه' END AS DayName,

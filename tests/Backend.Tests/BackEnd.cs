@@ -84,13 +84,16 @@ namespace Backend.Tests
             File.AppendAllText(StubFile(file), line + "\n");
         }
 
-        // Runs T-SQL on one of the stand-in's databases and returns its first result set.
-        public DataTable Sql(string catalog, string text)
+        // Runs T-SQL on one of the stand-in's databases and returns its first result set; values come
+        // as name/value pairs ("@pack", 2101, ...).
+        public DataTable Sql(string catalog, string text, params object[] values)
         {
             using (var c = new SqlConnection($"Data Source=127.0.0.1,{SqlPort};Initial Catalog={catalog};User ID=sa;Password=StandIn#1;"))
             {
                 var dt = new DataTable();
-                new SqlDataAdapter(new SqlCommand(text, c)).Fill(dt);
+                var cmd = new SqlCommand(text, c);
+                for (int i = 0; i < values.Length; i += 2) cmd.Parameters.AddWithValue((string)values[i], values[i + 1]);
+                new SqlDataAdapter(cmd).Fill(dt);
                 return dt;
             }
         }

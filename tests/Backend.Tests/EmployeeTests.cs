@@ -92,6 +92,20 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void Monthly_report_gives_one_row_a_day_for_split_shifts()
+        {
+            string shifts = be.Sql("BradetoEmployee", @"INSERT INTO EmployeeGroups (Title, Comment) VALUES (N'فروشگاه', N'');
+                INSERT INTO HoursOfWorks (EmployeeGroupId, DayOfWeek, StartTime, EndTime) VALUES (SCOPE_IDENTITY(), 7, '08:00', '12:00');
+                INSERT INTO HoursOfWorks (EmployeeGroupId, DayOfWeek, StartTime, EndTime) VALUES ((SELECT MAX(Id) FROM EmployeeGroups), 7, '13:00', '17:00');
+                INSERT INTO Employees (FullName, Password, EmployeeGroupId) VALUES (N'سارا', N's-pass', (SELECT MAX(Id) FROM EmployeeGroups));
+                SELECT MAX(Id) FROM Employees;").Rows[0][0].ToString();
+            svc.Save_InOutTime(Pass, shifts, new DateTime(2024, 7, 13), "08:00", "", "17:00", "");  // Saturday
+            int res = 0;
+            var days = svc.Select_MonthlyReport_List(Pass, shifts, new DateTime(2024, 7, 13), new DateTime(2024, 7, 14), ref res);
+            Assert.Equal(new[] { "شنبه 540 0 0 60", "یکشنبه 0 0 0 0" }, days.Select(d => $"{d.DayName} {d.Duration} {d.DelayTime} {d.LowTime} {d.ExtraTime}").ToArray());
+        }
+
+        [Fact]
         public void Wrong_service_password_wrong_login_no_rows_and_a_missing_record()
         {
             int res = 0;

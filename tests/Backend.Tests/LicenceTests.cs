@@ -93,6 +93,10 @@ namespace Backend.Tests
             Assert.False(svc.InActive_System("2103", "000000000000"));
             Assert.Equal("", svc.Active_System("2103", "123456789012", 1));
             Assert.Equal("active", svc.Check_System_State("2103", "123456789012", "1"));
+            // the same machine registered as Android too: the heartbeat takes its active row
+            Assert.True(svc.InActive_System("2103", "123456789012"));
+            Assert.Equal("", svc.Active_System("2103", "123456789012", 2));
+            Assert.Equal("active", svc.Check_System_State("2103", "123456789012", "1"));
         }
 
         [Fact]
