@@ -39,6 +39,20 @@ CREATE TABLE ChargeSMS_Packs (Id BIGINT IDENTITY(1,1) PRIMARY KEY, PackNumber BI
 CREATE TABLE ChargeSMS_PackLogs (Id BIGINT IDENTITY(1,1) PRIMARY KEY, ChargeId BIGINT NOT NULL, PayStatus INT NOT NULL, GatewayVerifyStatus NVARCHAR(20) NULL, LogDate DATETIME DEFAULT GETDATE());
 -- Internal payment transactions; RefId points at the ChargeSMS_Packs row they pay for.
 CREATE TABLE Transactions (Id BIGINT IDENTITY(1,1) PRIMARY KEY, RefId BIGINT NOT NULL, Amount BIGINT NOT NULL DEFAULT 0, TransDate DATETIME DEFAULT GETDATE());
+
+-- Invoices sent for online payment (006 FactorFunc): the header keeps the sender's FactorId, the
+-- temporary id its lines are stored under, and the token of its payment link.
+CREATE TABLE WebFactors (Id BIGINT IDENTITY(1,1) PRIMARY KEY, FactorId BIGINT NOT NULL, FactorNumber BIGINT NOT NULL, FactorDate DATETIME NOT NULL,
+    FactorService DECIMAL(18,2) NOT NULL, FactorDelivery DECIMAL(18,2) NOT NULL, FactorDiscount DECIMAL(18,2) NOT NULL, FactorTax DECIMAL(18,2) NOT NULL,
+    FactorFinalAmount DECIMAL(18,2) NOT NULL, Factordescription NVARCHAR(500) NULL, FactorPack BIGINT NOT NULL, FactorType INT NOT NULL,
+    FactorCustName NVARCHAR(100) NULL, FactorCustEconomical NVARCHAR(20) NULL, FactorCustNational NVARCHAR(20) NULL, FactorCustState NVARCHAR(50) NULL,
+    FactorCustCityState NVARCHAR(50) NULL, FactorCustPostal NVARCHAR(20) NULL, FactorCustCity NVARCHAR(50) NULL, FactorCustAddress NVARCHAR(300) NULL,
+    FactorCustPhone NVARCHAR(20) NULL, TempFactorId BIGINT NOT NULL, Token NVARCHAR(50) NOT NULL, CreateDate DATETIME DEFAULT GETDATE());
+CREATE TABLE WebFactorItems (Id BIGINT IDENTITY(1,1) PRIMARY KEY, IdFactors BIGINT NOT NULL, Itemsid BIGINT NOT NULL, ItemsName NVARCHAR(200) NOT NULL,
+    ItemsCount BIGINT NOT NULL, ItemsUnit NVARCHAR(50) NULL, ItemsAmount BIGINT NOT NULL, ItemsDiscount BIGINT NOT NULL, ItemsTax BIGINT NOT NULL);
+-- SMS-panel sub-accounts created for packs; Password is hashed with the pack's key.
+CREATE TABLE PersonPack_SMSInfo (Id BIGINT IDENTITY(1,1) PRIMARY KEY, PersonPackId BIGINT NOT NULL, UserName NVARCHAR(50) NOT NULL, Password NVARCHAR(200) NOT NULL,
+    LineNumber NVARCHAR(20) NULL, Comment NVARCHAR(300) NULL, CreateDate DATETIME DEFAULT GETDATE());
 GO
 
 -- Rows the code names: the admin machine and the 'System' user of Service.asmx.cs's built-in
@@ -425,5 +439,79 @@ BEGIN
         GatewayVerifyStatus = CASE WHEN @GatewayVerifyStatus = N'' THEN GatewayVerifyStatus ELSE @GatewayVerifyStatus END
     WHERE Id = @Id;
     INSERT INTO ChargeSMS_PackLogs (ChargeId, PayStatus, GatewayVerifyStatus) VALUES (@Id, @PayStatus, @GatewayVerifyStatus);
+END
+GO
+
+-- ===================================================================== invoice payment links
+
+-- @ResId: 1 when no invoice or line uses the temporary id @FactorId yet, 0 when one does.
+CREATE PROCEDURE Pr_Check_TempFactorId @FactorId INT, @ResId INT OUTPUT
+AS
+BEGIN
+    SET @ResId = 1;
+    IF EXISTS (SELECT 1 FROM WebFactors WHERE TempFactorId = @FactorId) OR EXISTS (SELECT 1 FROM WebFactorItems WHERE IdFactors = @FactorId)
+        SET @ResId = 0;
+END
+GO
+
+CREATE PROCEDURE SP_Web_FactorItems_Insert @IdFactors BIGINT, @Itemsid BIGINT, @ItemsName NVARCHAR(200), @ItemsCount BIGINT, @ItemsUnit NVARCHAR(50),
+    @ItemsAmount BIGINT, @ItemsDiscount BIGINT, @ItemsTax BIGINT
+AS
+BEGIN
+    INSERT INTO WebFactorItems (IdFactors, Itemsid, ItemsName, ItemsCount, ItemsUnit, ItemsAmount, ItemsDiscount, ItemsTax)
+    VALUES (@IdFactors, @Itemsid, @ItemsName, @ItemsCount, @ItemsUnit, @ItemsAmount, @ItemsDiscount, @ItemsTax);
+END
+GO
+
+-- Inserts the header, or updates the one with the same FactorId (its token stays); returns the Token.
+CREATE PROCEDURE SP_Web_Factors_InsUp @FactorId BIGINT, @FactorNumber BIGINT, @FactorDate DATETIME, @FactorService DECIMAL(18,2), @FactorDelivery DECIMAL(18,2),
+    @FactorDiscount DECIMAL(18,2), @FactorTax DECIMAL(18,2), @FactorFinalAmount DECIMAL(18,2), @Factordescription NVARCHAR(500), @FactorPack BIGINT, @FactorType INT,
+    @FactorCustName NVARCHAR(100), @FactorCustEconomical NVARCHAR(20), @FactorCustNational NVARCHAR(20), @FactorCustState NVARCHAR(50), @FactorCustCityState NVARCHAR(50),
+    @FactorCustPostal NVARCHAR(20), @FactorCustCity NVARCHAR(50), @FactorCustAddress NVARCHAR(300), @FactorCustPhone NVARCHAR(20), @TempFactorId BIGINT
+AS
+BEGIN
+    IF EXISTS (SELECT 1 FROM WebFactors WHERE FactorId = @FactorId)
+        UPDATE WebFactors SET FactorNumber = @FactorNumber, FactorDate = @FactorDate, FactorService = @FactorService, FactorDelivery = @FactorDelivery,
+            FactorDiscount = @FactorDiscount, FactorTax = @FactorTax, FactorFinalAmount = @FactorFinalAmount, Factordescription = @Factordescription,
+            FactorPack = @FactorPack, FactorType = @FactorType, FactorCustName = @FactorCustName, FactorCustEconomical = @FactorCustEconomical,
+            FactorCustNational = @FactorCustNational, FactorCustState = @FactorCustState, FactorCustCityState = @FactorCustCityState, FactorCustPostal = @FactorCustPostal,
+            FactorCustCity = @FactorCustCity, FactorCustAddress = @FactorCustAddress, FactorCustPhone = @FactorCustPhone, TempFactorId = @TempFactorId
+        WHERE FactorId = @FactorId;
+    ELSE
+        INSERT INTO WebFactors (FactorId, FactorNumber, FactorDate, FactorService, FactorDelivery, FactorDiscount, FactorTax, FactorFinalAmount, Factordescription,
+            FactorPack, FactorType, FactorCustName, FactorCustEconomical, FactorCustNational, FactorCustState, FactorCustCityState, FactorCustPostal, FactorCustCity,
+            FactorCustAddress, FactorCustPhone, TempFactorId, Token)
+        VALUES (@FactorId, @FactorNumber, @FactorDate, @FactorService, @FactorDelivery, @FactorDiscount, @FactorTax, @FactorFinalAmount, @Factordescription,
+            @FactorPack, @FactorType, @FactorCustName, @FactorCustEconomical, @FactorCustNational, @FactorCustState, @FactorCustCityState, @FactorCustPostal, @FactorCustCity,
+            @FactorCustAddress, @FactorCustPhone, @TempFactorId, CONVERT(NVARCHAR(50), NEWID()));
+    SELECT Token FROM WebFactors WHERE FactorId = @FactorId;
+END
+GO
+
+CREATE PROCEDURE SP_Web_FactorItems_Del @TempFactorId INT
+AS
+BEGIN
+    DELETE FROM WebFactorItems WHERE IdFactors = @TempFactorId;
+END
+GO
+
+-- ===================================================================== SMS sub-accounts
+
+-- The vendor's main SMS-panel account, under which the packs' sub-accounts are made.
+CREATE PROCEDURE Pr_Select_MainSMSInfo
+AS
+BEGIN
+    SELECT TOP 1 MainUserNameSMS, MainPasswordSMS FROM MainSMSAccount ORDER BY Id;
+END
+GO
+
+CREATE PROCEDURE Pr_Ins_PersonPack_SMSInfo_AfterCreateSubAccount @PackNumber BIGINT, @UserName NVARCHAR(50), @Password NVARCHAR(200), @LineNumber NVARCHAR(20), @Comment NVARCHAR(300)
+AS
+BEGIN
+    DECLARE @PersonPackId BIGINT;
+    SELECT @PersonPackId = Id FROM PersonPacks WHERE PackNumber = @PackNumber;
+    IF @PersonPackId IS NULL
+        THROW 50001, N'Pack not found.', 1;
+    INSERT INTO PersonPack_SMSInfo (PersonPackId, UserName, Password, LineNumber, Comment) VALUES (@PersonPackId, @UserName, @Password, @LineNumber, @Comment);
 END
 GO

@@ -2,7 +2,7 @@
 // Server stand-in (see Program.cs). It covers: batches split on GO; CREATE TABLE (IDENTITY, DEFAULT
 // GETDATE()); CREATE [OR ALTER] PROC[EDURE] with defaults and OUTPUT parameters; DECLARE, SET, THROW and
 // SELECT @v = ...; IF/ELSE, WHILE, BEGIN/END, RETURN; INSERT, UPDATE, DELETE and SELECT (joins,
-// grouping, CTEs, TOP n, EXISTS); SCOPE_IDENTITY(), GETDATE(), ISNULL, LEN, CAST/CONVERT (DATE, TIME
+// grouping, CTEs, TOP n, EXISTS); SCOPE_IDENTITY(), GETDATE(), NEWID(), ISNULL, LEN, CAST/CONVERT (DATE, TIME
 // too), CONCAT, DATEADD/DATEDIFF/DATEPART, YEAR/MONTH/DAY; N'' literals and [bracketed] names; and
 // sp_executesql for parameterised text commands. Statements end with ';', END, ELSE or the batch.
 using System;
@@ -560,6 +560,7 @@ namespace SqlServerStandIn
                     if (w == "DEFAULT" && next != null && next.Is("GETDATE")) { o.Add("DEFAULT (strftime('%Y-%m-%d %H:%M:%f','now','localtime'))"); i += 3; continue; }
                 }
                 if (w == "GETDATE" && next != null && next.Is("(")) { o.Add("strftime('%Y-%m-%d %H:%M:%f','now','localtime')"); i += 2; continue; }
+                if (w == "NEWID" && next != null && next.Is("(")) { o.Add("lower(hex(randomblob(16)))"); i += 2; continue; }
                 if (w == "SCOPE_IDENTITY" || w == "@@IDENTITY") { o.Add("last_insert_rowid()"); if (next != null && next.Is("(")) i += 2; continue; }
                 if (w == "ISNULL") { o.Add("IFNULL"); continue; }
                 if (w == "LEN") { o.Add("LENGTH"); continue; }
