@@ -1,7 +1,7 @@
 namespace DataAccess.DataProviders
 {
     /// <summary>
-    /// The customer details that the online shop completes. All fields but dates and flags are strings, including ids and amounts.
+    /// The customer details that the online shop completes.
     /// </summary>
     public class DP_CustomerIsCompeletedItems
     {

@@ -1,7 +1,7 @@
 namespace DataAccess.DataProviders
 {
     /// <summary>
-    /// Factor print settings held in Parameters.DP_FactorSettings; nothing in the repository reads its members.
+    /// Factor print settings held in Parameters.DP_FactorSettings.
     /// </summary>
     public class DP_FactorSettingsItem
     {

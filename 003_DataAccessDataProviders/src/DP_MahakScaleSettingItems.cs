@@ -1,7 +1,7 @@
 namespace DataAccess.DataProviders
 {
     /// <summary>
-    /// Mahak scale settings held in Parameters.DP_MahakScale; nothing in the repository reads its members.
+    /// Mahak scale settings held in Parameters.DP_MahakScale.
     /// </summary>
     public class DP_MahakScaleSettingItems
     {

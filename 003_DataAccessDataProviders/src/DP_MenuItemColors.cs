@@ -1,7 +1,7 @@
 namespace DataAccess.DataProviders
 {
     /// <summary>
-    /// A main-menu item colour of Parameters.lstMenuColors; nothing in the repository reads its members.
+    /// A main-menu item colour of Parameters.lstMenuColors.
     /// </summary>
     public class DP_MenuItemColors
     {

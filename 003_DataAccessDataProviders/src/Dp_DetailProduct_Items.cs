@@ -1,7 +1,7 @@
 namespace DataAccess.DataProviders
 {
     /// <summary>
-    /// Up to five property/value pairs that filter a product's detail items. All fields but dates and flags are strings, including ids and amounts.
+    /// Up to five property/value pairs that filter a product's detail items.
     /// </summary>
     public class Dp_DetailProduct_Items
     {

@@ -38,12 +38,12 @@ namespace PublicFunctions
             return NationalCode + "-" + PackNumber;
         }
 
-        // Runs Command through the given shell; returns "" on success, else the error text.
+        // Runs Command through the given shell (cmd, with /c); returns "" on success, else the error text.
         public static string ExecuteCommand(string Shell, string Command)
         {
             try
             {
-                ProcessStartInfo psi = new ProcessStartInfo(Shell, (Shell == "cmd" ? "/c " : "-c ") + Command);
+                ProcessStartInfo psi = new ProcessStartInfo(Shell, "/c " + Command);
                 psi.UseShellExecute = false;
                 psi.RedirectStandardError = true;
                 psi.RedirectStandardOutput = true;

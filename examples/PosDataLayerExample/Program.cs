@@ -1,8 +1,8 @@
 // Plays the point-of-sale program's part for its data layer (002 BusinessLogic, 003 DataAccess):
 // points DataAccess.Parameters at a SQL Server (the stand-in started by ./start.sh), checks the
-// connection, reads the server's version, then stores the items given on the command line with
-// Run_NoOut_Query and prints what Run_Query reads back.
-// Usage: PosDataLayerExample.exe <sql port> <catalog> <name=price> [<name=price> ...]
+// connection, reads the server's version, then stores three items of its own with Run_NoOut_Query
+// (which takes text only, so no outside value goes into it) and prints what Run_Query reads back.
+// Usage: PosDataLayerExample.exe <sql port> <catalog>
 using System;
 using System.Data;
 using BusinessLogic;
@@ -26,11 +26,9 @@ namespace PosDataLayerExample
 
             db.Run_NoOut_Query("DROP TABLE IF EXISTS ExampleItems");
             db.Run_NoOut_Query("CREATE TABLE ExampleItems (Id BIGINT IDENTITY(1,1) PRIMARY KEY, Name NVARCHAR(100) NOT NULL, Price BIGINT NOT NULL)");
-            for (int i = 2; i < args.Length; i++)
-            {
-                string[] item = args[i].Split('=');
-                db.Run_NoOut_Query("INSERT INTO ExampleItems (Name, Price) VALUES (N'" + item[0].Replace("'", "''") + "', " + long.Parse(item[1]) + ")");
-            }
+            db.Run_NoOut_Query("INSERT INTO ExampleItems (Name, Price) VALUES (N'چای', 12000)");
+            db.Run_NoOut_Query("INSERT INTO ExampleItems (Name, Price) VALUES (N'قهوه', 45000)");
+            db.Run_NoOut_Query("INSERT INTO ExampleItems (Name, Price) VALUES (N'کیک', 30000)");
             DataTable dt = db.Run_Query("SELECT COUNT(*) AS Items, SUM(Price) AS Total, MAX(Price) AS Highest FROM ExampleItems");
             if (dt == null) return 1;
             foreach (DataRow r in dt.Rows)

@@ -1,7 +1,7 @@
 // Calls the helpers of 008 PublicFunctions that the web app does not call, on input it makes itself,
 // and prints what they compute: the SMS text and number helpers, Encrypt_Decrypt and CryptoHelper,
 // the Persian calendar, the firewall rules (through the WindowsFirewallHelper stand-in, whose rules
-// file this example writes) and the font check and install (through the Shell32 stand-in).
+// file this example writes) and the font check and install (which reports "-1": no COM here).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -46,7 +46,6 @@ namespace PublicFunctionsExample
             var missing = new List<Fonts_Items>();
             int state = FontFuncs.Check_Fonts(ref message, ref missing);
             Console.WriteLine($"Font check: {state} {message} ({missing.Count} to install)");
-            Environment.SetEnvironmentVariable("SHELL32_FONTS_DIR", Path.Combine(Path.GetTempPath(), "example-fonts"));
             Console.WriteLine($"Font install: \"{FontFuncs.Install_Fonts(missing)}\"");
         }
     }

@@ -1,9 +1,9 @@
 // The T-SQL that the project's database scripts and inline SQL use, run on SQLite. Part of the SQL
 // Server stand-in (see Program.cs). It covers: batches split on GO; CREATE TABLE (IDENTITY, DEFAULT
-// GETDATE()); CREATE [OR ALTER] PROC[EDURE] with defaults and OUTPUT parameters; DECLARE, SET, THROW and
-// SELECT @v = ...; IF/ELSE, WHILE, BEGIN/END, RETURN; INSERT, UPDATE, DELETE and SELECT (joins,
-// grouping, CTEs, TOP n, EXISTS); SCOPE_IDENTITY(), GETDATE(), NEWID(), ISNULL, LEN, CAST/CONVERT (DATE, TIME
-// too), CONCAT, DATEADD/DATEDIFF/DATEPART, YEAR/MONTH/DAY; N'' literals and [bracketed] names; and
+// GETDATE()); CREATE PROC[EDURE] with defaults and OUTPUT parameters; DECLARE, SET, THROW and
+// SELECT @v = ...; IF/ELSE, BEGIN/END, RETURN; INSERT, UPDATE, DELETE and SELECT (joins, grouping,
+// CTEs, TOP n, EXISTS); SCOPE_IDENTITY(), GETDATE(), NEWID(), ISNULL, LEN, CAST/CONVERT (DATE, TIME
+// too), DATEDIFF(MINUTE), DATEADD(DAY), DATEPART(WEEKDAY); N'' literals and [bracketed] names; and
 // sp_executesql for parameterised text commands. Statements end with ';', END, ELSE or the batch.
 using System;
 using System.Collections.Generic;
@@ -34,7 +34,6 @@ namespace SqlServerStandIn
     abstract class Stmt { }
     class Block : Stmt { public List<Stmt> Body = new List<Stmt>(); }
     class IfStmt : Stmt { public List<Tok> Cond; public Stmt Then, Else; }
-    class WhileStmt : Stmt { public List<Tok> Cond; public Stmt Body; }
     class DeclareStmt : Stmt { public List<(string Name, string Type, List<Tok> Init)> Vars = new List<(string, string, List<Tok>)>(); }
     class SetStmt : Stmt { public string Name; public List<Tok> Expr; }
     class ReturnStmt : Stmt { }
@@ -63,13 +62,9 @@ namespace SqlServerStandIn
             {
                 if (!registered)
                 {
-                    SqliteFunction.RegisterFunction(typeof(ConcatFn));
                     SqliteFunction.RegisterFunction(typeof(DateDiffFn));
                     SqliteFunction.RegisterFunction(typeof(DateAddFn));
                     SqliteFunction.RegisterFunction(typeof(DatePartFn));
-                    SqliteFunction.RegisterFunction(typeof(YearFn));
-                    SqliteFunction.RegisterFunction(typeof(MonthFn));
-                    SqliteFunction.RegisterFunction(typeof(DayFn));
                     registered = true;
                 }
             }
@@ -89,7 +84,7 @@ namespace SqlServerStandIn
                     var toks = Tokenize(batch);
                     if (toks.Count == 0) continue;
                     int p = 0;
-                    if (toks[0].Is("CREATE") && (toks[1].Is("PROC") || toks[1].Is("PROCEDURE") || toks[1].Is("OR")))
+                    if (toks[0].Is("CREATE") && (toks[1].Is("PROC") || toks[1].Is("PROCEDURE")))
                     {
                         var proc = ParseProcedure(toks);
                         procs[proc.Name] = proc;
@@ -192,7 +187,7 @@ namespace SqlServerStandIn
                     continue;
                 }
                 string two = i + 1 < s.Length ? s.Substring(i, 2) : "";
-                if (two == "<=" || two == ">=" || two == "<>" || two == "!=" || two == "+=" || two == "-=") { t.Add(new Tok { Kind = K.Sym, Text = two }); i += 2; continue; }
+                if (two == "<=" || two == ">=" || two == "<>" || two == "!=") { t.Add(new Tok { Kind = K.Sym, Text = two }); i += 2; continue; }
                 t.Add(new Tok { Kind = K.Sym, Text = c.ToString() });
                 i++;
             }
@@ -201,14 +196,13 @@ namespace SqlServerStandIn
 
         // ---------------------------------------------------------------- parser
 
-        static readonly string[] StmtStart = { "BEGIN", "SELECT", "INSERT", "UPDATE", "DELETE", "SET", "DECLARE", "RETURN", "IF", "WHILE", "WITH", "PRINT", "CREATE", "DROP", "THROW" };
+        static readonly string[] StmtStart = { "BEGIN", "SELECT", "INSERT", "UPDATE", "DELETE", "SET", "DECLARE", "RETURN", "IF", "WITH", "CREATE", "DROP", "THROW" };
 
         static bool StartsStmt(Tok x) => StmtStart.Any(k => x.Is(k));
 
         Procedure ParseProcedure(List<Tok> t)
         {
             int p = 1;
-            if (t[p].Is("OR")) p += 2;
             p++;
             var proc = new Procedure { Name = t[p++].Text };
             if (string.Equals(proc.Name, "dbo", StringComparison.OrdinalIgnoreCase) && t[p].Is(".")) { p++; proc.Name = t[p++].Text; }
@@ -250,8 +244,6 @@ namespace SqlServerStandIn
         {
             Tok f = t[p];
             if (f.Is(";")) { p++; return new NoopStmt(); }
-            if (f.Is("BEGIN") && p + 1 < t.Count && (t[p + 1].Is("TRAN") || t[p + 1].Is("TRANSACTION"))) { p += 2; Semi(t, ref p); return new NoopStmt(); }
-            if ((f.Is("COMMIT") || f.Is("ROLLBACK")) ) { p++; if (p < t.Count && (t[p].Is("TRAN") || t[p].Is("TRANSACTION"))) p++; Semi(t, ref p); return new NoopStmt(); }
             if (f.Is("BEGIN"))
             {
                 p++;
@@ -261,7 +253,7 @@ namespace SqlServerStandIn
                 Semi(t, ref p);
                 return b;
             }
-            if (f.Is("IF") || f.Is("WHILE"))
+            if (f.Is("IF"))
             {
                 p++;
                 var cond = new List<Tok>();
@@ -273,7 +265,6 @@ namespace SqlServerStandIn
                     cond.Add(t[p++]);
                 }
                 Stmt body = ParseStmt(t, ref p);
-                if (f.Is("WHILE")) return new WhileStmt { Cond = cond, Body = body };
                 var st = new IfStmt { Cond = cond, Then = body };
                 if (p < t.Count && t[p].Is("ELSE")) { p++; st.Else = ParseStmt(t, ref p); }
                 return st;
@@ -305,7 +296,7 @@ namespace SqlServerStandIn
                 return new SetStmt { Name = n, Expr = e };
             }
             if (f.Is("THROW")) { p++; var a = Until(t, ref p, false); Semi(t, ref p); return new ThrowStmt { Args = a }; }
-            if (f.Is("SET") || f.Is("PRINT")) { p++; Until(t, ref p, false); Semi(t, ref p); return new NoopStmt(); }
+            if (f.Is("SET")) { p++; Until(t, ref p, false); Semi(t, ref p); return new NoopStmt(); }
             if (f.Is("RETURN"))
             {
                 p++;
@@ -329,7 +320,7 @@ namespace SqlServerStandIn
             {
                 Tok x = t[p];
                 if (depth == 0 && cases == 0 && (x.Is(";") || x.Is("END") || x.Is("ELSE") || (comma && x.Is(",")))) break;
-                if (depth == 0 && cases == 0 && r.Count > 0 && ((x.Is("IF") && !r.Last().Is("TABLE")) || x.Is("DECLARE") || x.Is("RETURN") || x.Is("WHILE") || x.Is("THROW") || (x.Is("BEGIN") && !r.Last().Is("BEGIN")))) break;
+                if (depth == 0 && cases == 0 && r.Count > 0 && ((x.Is("IF") && !r.Last().Is("TABLE")) || x.Is("DECLARE") || x.Is("RETURN") || x.Is("THROW") || (x.Is("BEGIN") && !r.Last().Is("BEGIN")))) break;
                 if (x.Is("(")) depth++;
                 if (x.Is(")")) depth--;
                 if (x.Is("CASE")) cases++;
@@ -350,13 +341,6 @@ namespace SqlServerStandIn
                 case IfStmt i:
                     if (Truth(Eval(i.Cond, vars))) Exec(i.Then, vars, results);
                     else if (i.Else != null) Exec(i.Else, vars, results);
-                    break;
-                case WhileStmt w:
-                    for (int n = 0; Truth(Eval(w.Cond, vars)); n++)
-                    {
-                        if (n > 100000) throw new TSqlException(50000, "WHILE loop ran too long.");
-                        Exec(w.Body, vars, results);
-                    }
                     break;
                 case DeclareStmt d:
                     foreach (var v in d.Vars)
@@ -555,13 +539,12 @@ namespace SqlServerStandIn
                         continue;
                     }
                     if (identityCol && w == "PRIMARY") { i++; continue; }
-                    if (w == "CLUSTERED" || w == "NONCLUSTERED") continue;
                     if (w == "MAX") { o.Add("4000"); continue; }
                     if (w == "DEFAULT" && next != null && next.Is("GETDATE")) { o.Add("DEFAULT (strftime('%Y-%m-%d %H:%M:%f','now','localtime'))"); i += 3; continue; }
                 }
                 if (w == "GETDATE" && next != null && next.Is("(")) { o.Add("strftime('%Y-%m-%d %H:%M:%f','now','localtime')"); i += 2; continue; }
                 if (w == "NEWID" && next != null && next.Is("(")) { o.Add("lower(hex(randomblob(16)))"); i += 2; continue; }
-                if (w == "SCOPE_IDENTITY" || w == "@@IDENTITY") { o.Add("last_insert_rowid()"); if (next != null && next.Is("(")) i += 2; continue; }
+                if (w == "SCOPE_IDENTITY") { o.Add("last_insert_rowid()"); i += 2; continue; }
                 if (w == "ISNULL") { o.Add("IFNULL"); continue; }
                 if (w == "LEN") { o.Add("LENGTH"); continue; }
                 if ((w == "DATEDIFF" || w == "DATEADD" || w == "DATEPART") && next != null && next.Is("("))
@@ -613,8 +596,8 @@ namespace SqlServerStandIn
             "SELECT","FROM","WHERE","AND","OR","NOT","NULL","IS","IN","EXISTS","INSERT","INTO","VALUES","UPDATE","SET","DELETE","JOIN","LEFT","RIGHT","INNER","OUTER","CROSS","ON",
             "GROUP","BY","ORDER","ASC","DESC","HAVING","AS","CASE","WHEN","THEN","ELSE","END","DISTINCT","UNION","ALL","WITH","LIKE","BETWEEN","CREATE","TABLE","PRIMARY","KEY",
             "DEFAULT","UNIQUE","DROP","IF","INDEX","REFERENCES","FOREIGN","CHECK","LIMIT","OFFSET","COUNT","SUM","MIN","MAX","AVG","ABS","ROUND","COALESCE","IFNULL","NULLIF","IIF",
-            "LENGTH","UPPER","LOWER","TRIM","LTRIM","RTRIM","REPLACE","SUBSTRING","SUBSTR","CONCAT","YEAR","MONTH","DAY","INT","INTEGER","BIGINT","SMALLINT","TINYINT","BIT","NVARCHAR",
-            "VARCHAR","NCHAR","CHAR","NTEXT","TEXT","DATETIME","DATE","TIME","DECIMAL","NUMERIC","MONEY","FLOAT","REAL","VARBINARY","IMAGE","AUTOINCREMENT","ESCAPE","TOP","CAST","COLLATE","NOCASE"
+            "LENGTH","UPPER","LOWER","TRIM","LTRIM","RTRIM","REPLACE","SUBSTRING","SUBSTR","INT","INTEGER","BIGINT","SMALLINT","TINYINT","BIT","NVARCHAR",
+            "VARCHAR","NCHAR","CHAR","NTEXT","TEXT","DATETIME","DATE","TIME","DECIMAL","NUMERIC","FLOAT","REAL","VARBINARY","IMAGE","AUTOINCREMENT","ESCAPE","TOP","CAST","COLLATE","NOCASE"
         };
         static bool IsKeywordish(string w) => Keywords.Contains(w);
 
@@ -644,7 +627,7 @@ namespace SqlServerStandIn
                     long l = Convert.ToInt64(v is double d ? Math.Truncate(d) : v, inv);
                     return t == "BIT" ? (l != 0 ? 1L : 0L) : l;
                 }
-                if (t.StartsWith("DECIMAL") || t.StartsWith("NUMERIC") || t.StartsWith("MONEY") || t.StartsWith("FLOAT") || t.StartsWith("REAL"))
+                if (t.StartsWith("DECIMAL") || t.StartsWith("NUMERIC") || t.StartsWith("FLOAT") || t.StartsWith("REAL"))
                     return Convert.ToDouble(v is string s2 ? double.Parse(s2, inv) : v, inv);
                 if (t == "DATE") return (v is DateTime d1 ? d1 : DateTime.Parse(v.ToString(), inv)).ToString("yyyy-MM-dd", inv);
                 if (t.StartsWith("DATETIME")) return (v is DateTime d2 ? d2 : DateTime.Parse(v.ToString(), inv)).ToString("yyyy-MM-dd HH:mm:ss.fff", inv);
@@ -664,12 +647,7 @@ namespace SqlServerStandIn
         }
     }
 
-    [SqliteFunction(Name = "CONCAT", Arguments = -1, FuncType = FunctionType.Scalar)]
-    class ConcatFn : SqliteFunction
-    {
-        public override object Invoke(object[] args) => string.Concat(args.Select(a => a == null || a is DBNull ? "" : TdsWriter.Text(a)));
-    }
-
+    // DATEDIFF(MINUTE, ...), DATEADD(DAY, ...) and DATEPART(WEEKDAY, ...): the units the scripts use.
     [SqliteFunction(Name = "DATEDIFF", Arguments = 3, FuncType = FunctionType.Scalar)]
     class DateDiffFn : SqliteFunction
     {
@@ -677,64 +655,21 @@ namespace SqlServerStandIn
         {
             if (a[1] is DBNull || a[2] is DBNull) return null;
             DateTime x = Database.ParseDate(a[1]), y = Database.ParseDate(a[2]);
-            switch (a[0].ToString())
-            {
-                case "year": case "yy": return (long)(y.Year - x.Year);
-                case "month": case "mm": return (long)((y.Year - x.Year) * 12 + y.Month - x.Month);
-                case "day": case "dd": return (long)(y.Date - x.Date).TotalDays;
-                case "hour": case "hh": return (long)Math.Floor((y - x.Date).TotalHours) - (long)Math.Floor((x - x.Date).TotalHours);
-                case "minute": case "mi": case "n": return (long)(Trunc(y, TimeSpan.TicksPerMinute) - Trunc(x, TimeSpan.TicksPerMinute)) / TimeSpan.TicksPerMinute;
-                default: return (long)(Trunc(y, TimeSpan.TicksPerSecond) - Trunc(x, TimeSpan.TicksPerSecond)) / TimeSpan.TicksPerSecond;
-            }
+            return (long)(Trunc(y) - Trunc(x)) / TimeSpan.TicksPerMinute;
         }
-        static long Trunc(DateTime d, long unit) => d.Ticks - d.Ticks % unit;
+        static long Trunc(DateTime d) => d.Ticks - d.Ticks % TimeSpan.TicksPerMinute;
     }
 
     [SqliteFunction(Name = "DATEADD", Arguments = 3, FuncType = FunctionType.Scalar)]
     class DateAddFn : SqliteFunction
     {
-        public override object Invoke(object[] a)
-        {
-            if (a[1] is DBNull || a[2] is DBNull) return null;
-            DateTime d = Database.ParseDate(a[2]);
-            int n = Convert.ToInt32(a[1]);
-            switch (a[0].ToString())
-            {
-                case "year": case "yy": d = d.AddYears(n); break;
-                case "month": case "mm": d = d.AddMonths(n); break;
-                case "day": case "dd": d = d.AddDays(n); break;
-                case "hour": case "hh": d = d.AddHours(n); break;
-                case "minute": case "mi": case "n": d = d.AddMinutes(n); break;
-                default: d = d.AddSeconds(n); break;
-            }
-            return d.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture);
-        }
+        public override object Invoke(object[] a) =>
+            a[1] is DBNull || a[2] is DBNull ? null : Database.ParseDate(a[2]).AddDays(Convert.ToInt32(a[1])).ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture);
     }
 
     [SqliteFunction(Name = "DATEPART", Arguments = 2, FuncType = FunctionType.Scalar)]
     class DatePartFn : SqliteFunction
     {
-        public override object Invoke(object[] a)
-        {
-            if (a[1] is DBNull) return null;
-            DateTime d = Database.ParseDate(a[1]);
-            switch (a[0].ToString())
-            {
-                case "year": case "yy": return (long)d.Year;
-                case "month": case "mm": return (long)d.Month;
-                case "day": case "dd": return (long)d.Day;
-                case "weekday": case "dw": return (long)d.DayOfWeek + 1;
-                case "hour": case "hh": return (long)d.Hour;
-                case "minute": case "mi": return (long)d.Minute;
-                default: return (long)d.Second;
-            }
-        }
+        public override object Invoke(object[] a) => a[1] is DBNull ? null : (object)((long)Database.ParseDate(a[1]).DayOfWeek + 1);
     }
-
-    [SqliteFunction(Name = "YEAR", Arguments = 1, FuncType = FunctionType.Scalar)]
-    class YearFn : SqliteFunction { public override object Invoke(object[] a) => a[0] is DBNull ? null : (object)(long)Database.ParseDate(a[0]).Year; }
-    [SqliteFunction(Name = "MONTH", Arguments = 1, FuncType = FunctionType.Scalar)]
-    class MonthFn : SqliteFunction { public override object Invoke(object[] a) => a[0] is DBNull ? null : (object)(long)Database.ParseDate(a[0]).Month; }
-    [SqliteFunction(Name = "DAY", Arguments = 1, FuncType = FunctionType.Scalar)]
-    class DayFn : SqliteFunction { public override object Invoke(object[] a) => a[0] is DBNull ? null : (object)(long)Database.ParseDate(a[0]).Day; }
 }

@@ -23,12 +23,11 @@ namespace SqlServerStandIn
             if (t.StartsWith("BIT")) return new TypeInfo { Code = 0x68, MaxLen = 1 };
             if (t == "INT" || t == "SMALLINT" || t == "TINYINT") return new TypeInfo { Code = 0x26, MaxLen = 4 };
             if (t.Contains("INT")) return new TypeInfo { Code = 0x26, MaxLen = 8 };
-            if (t.StartsWith("DECIMAL") || t.StartsWith("NUMERIC") || t.StartsWith("MONEY"))
+            if (t.StartsWith("DECIMAL") || t.StartsWith("NUMERIC"))
             {
-                byte p = 18, s = 2;
+                byte p = 18, s = 0;
                 var m = System.Text.RegularExpressions.Regex.Match(t, @"\((\d+)\s*,\s*(\d+)\)");
                 if (m.Success) { p = byte.Parse(m.Groups[1].Value); s = byte.Parse(m.Groups[2].Value); }
-                else if (t.StartsWith("DECIMAL") || t.StartsWith("NUMERIC")) s = 0;
                 return new TypeInfo { Code = 0x6A, MaxLen = 17, Precision = p, Scale = s };
             }
             if (t.StartsWith("FLOAT") || t.StartsWith("REAL") || t.StartsWith("DOUBLE")) return new TypeInfo { Code = 0x6D, MaxLen = 8 };
@@ -293,9 +292,9 @@ namespace SqlServerStandIn
             Byte(t.Code);
             switch (t.Code)
             {
-                case 0x26: case 0x68: case 0x6D: case 0x6F: case 0x6E: Byte((byte)t.MaxLen); break;
+                case 0x26: case 0x68: case 0x6D: case 0x6F: Byte((byte)t.MaxLen); break;
                 case 0x6A: case 0x6C: Byte(17); Byte(t.Precision); Byte(t.Scale); break;
-                case 0x29: case 0x2A: Byte(t.Scale); break;
+                case 0x29: Byte(t.Scale); break;
                 case 0x28: break;
                 case 0xA5: case 0xAD: UShort(t.MaxLen); break;
                 default: UShort(t.MaxLen); Bytes(Collation); break;
@@ -429,7 +428,7 @@ namespace SqlServerStandIn
             var t = p.Type = new TypeInfo { Code = Byte() };
             switch (t.Code)
             {
-                case 0x26: case 0x68: case 0x6D: case 0x6F: case 0x6E: case 0x24:
+                case 0x26: case 0x68: case 0x6D: case 0x6F:
                     {
                         t.MaxLen = Byte();
                         int n = Byte();
@@ -438,11 +437,9 @@ namespace SqlServerStandIn
                         if (t.Code == 0x26) p.Value = n == 8 ? BitConverter.ToInt64(b, 0) : n == 4 ? BitConverter.ToInt32(b, 0) : n == 2 ? BitConverter.ToInt16(b, 0) : (long)b[0];
                         else if (t.Code == 0x68) p.Value = (long)b[0];
                         else if (t.Code == 0x6D) p.Value = n == 8 ? BitConverter.ToDouble(b, 0) : BitConverter.ToSingle(b, 0);
-                        else if (t.Code == 0x6F)
+                        else
                             p.Value = n == 8 ? new DateTime(1900, 1, 1).AddDays(BitConverter.ToInt32(b, 0)).AddTicks((long)(BitConverter.ToUInt32(b, 4) * (TimeSpan.TicksPerSecond / 300.0)))
                                              : new DateTime(1900, 1, 1).AddDays(BitConverter.ToUInt16(b, 0)).AddMinutes(BitConverter.ToUInt16(b, 2));
-                        else if (t.Code == 0x6E) p.Value = (n == 8 ? ((long)BitConverter.ToInt32(b, 0) << 32 | BitConverter.ToUInt32(b, 4)) : BitConverter.ToInt32(b, 0)) / 10000m;
-                        else p.Value = new Guid(b).ToString();
                         break;
                     }
                 case 0x6A: case 0x6C:
@@ -465,18 +462,15 @@ namespace SqlServerStandIn
                         p.Value = DateTime.MinValue.AddDays(b[0] | b[1] << 8 | b[2] << 16);
                         break;
                     }
-                case 0x29: case 0x2A: case 0x2B:
+                case 0x29:
                     {
                         t.Scale = Byte();
                         int n = Byte();
                         if (n == 0) { p.Value = null; break; }
                         byte[] b = Take(n);
-                        int tl = t.Scale <= 2 ? 3 : t.Scale <= 4 ? 4 : 5;
                         long units = 0;
-                        for (int i = 0; i < tl; i++) units |= (long)b[i] << (8 * i);
-                        var ts = new TimeSpan(units * (long)Math.Pow(10, 7 - t.Scale));
-                        if (t.Code == 0x29) p.Value = ts;
-                        else p.Value = DateTime.MinValue.AddDays(b[tl] | b[tl + 1] << 8 | b[tl + 2] << 16) + ts;
+                        for (int i = 0; i < n; i++) units |= (long)b[i] << (8 * i);
+                        p.Value = new TimeSpan(units * (long)Math.Pow(10, 7 - t.Scale));
                         break;
                     }
                 case 0xA5: case 0xAD:
@@ -487,10 +481,10 @@ namespace SqlServerStandIn
                         p.Value = n == 0xFFFF ? null : Take(n);
                         break;
                     }
-                case 0xE7: case 0xEF: case 0xA7: case 0xAF:
+                case 0xE7: case 0xA7:
                     {
                         t.MaxLen = UShort(); Take(5);
-                        bool unicode = t.Code == 0xE7 || t.Code == 0xEF;
+                        bool unicode = t.Code == 0xE7;
                         byte[] b;
                         if (t.MaxLen == 0xFFFF) b = Plp();
                         else { int n = UShort(); b = n == 0xFFFF ? null : Take(n); }
@@ -498,13 +492,13 @@ namespace SqlServerStandIn
                         if (!unicode) { t.Code = 0xE7; }
                         break;
                     }
-                case 0x63: case 0x23: case 0x22:
+                case 0x63: case 0x22:
                     {
                         int n = BitConverter.ToInt32(m, Pos); Pos += 4;
                         if (t.Code != 0x22) Take(5);
                         int len = BitConverter.ToInt32(m, Pos); Pos += 4;
                         byte[] b = len == -1 ? null : Take(len);
-                        p.Value = b == null ? null : t.Code == 0x22 ? (object)b : t.Code == 0x63 ? Encoding.Unicode.GetString(b) : Encoding.UTF8.GetString(b);
+                        p.Value = b == null ? null : t.Code == 0x22 ? (object)b : Encoding.Unicode.GetString(b);
                         t.Code = t.Code == 0x22 ? (byte)0xA5 : (byte)0xE7; t.MaxLen = 0xFFFF;
                         break;
                     }

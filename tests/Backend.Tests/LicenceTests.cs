@@ -17,22 +17,22 @@ namespace Backend.Tests
         public LicenceTests(BackEnd be)
         {
             this.be = be;
-            be.Sql("BradetoCustomers", $@"IF NOT EXISTS (SELECT 1 FROM Users WHERE Username = N'staff')
+            be.Sql("BradetoCustomers", @"IF NOT EXISTS (SELECT 1 FROM Users WHERE Username = N'staff')
                 BEGIN
-                INSERT INTO Users (Username, Password, AgentId, IsActive) VALUES (N'staff', N'{Funcs.Hash_TextString("staff-pass")}', 0, 1);
-                INSERT INTO Users (Username, Password, AgentId, IsActive) VALUES (N'agent', N'{Funcs.Hash_TextString("agent-pass")}', 5, 1);
-                INSERT INTO Users (Username, Password, AgentId, IsActive) VALUES (N'off', N'{Funcs.Hash_TextString("off-pass")}', 0, 0);
+                INSERT INTO Users (Username, Password, AgentId, IsActive) VALUES (N'staff', @staff, 0, 1);
+                INSERT INTO Users (Username, Password, AgentId, IsActive) VALUES (N'agent', @agent, 5, 1);
+                INSERT INTO Users (Username, Password, AgentId, IsActive) VALUES (N'off', @off, 0, 0);
                 END
-                SELECT 1;");
+                SELECT 1;", "@staff", Funcs.Hash_TextString("staff-pass"), "@agent", Funcs.Hash_TextString("agent-pass"), "@off", Funcs.Hash_TextString("off-pass"));
         }
 
         // a customer with a pack: one client and one Android system allowed
         void Pack(string pack, string nationalCode, int clients = 1)
         {
-            be.Sql("BradetoCustomers", $@"INSERT INTO Persons (FullName, NationalCode, Mobile) VALUES (N'مشتری {pack}', N'{nationalCode}', N'09120000000');
+            be.Sql("BradetoCustomers", @"INSERT INTO Persons (FullName, NationalCode, Mobile) VALUES (@name, @nationalCode, N'09120000000');
                 INSERT INTO PersonPacks (PersonId, PackNumber, SystemType, SMS, Analysis, Android, CustomerClub, ClientCount, AndroidCount)
-                VALUES (SCOPE_IDENTITY(), {pack}, 1, 2, 5, 6, 9, {clients}, 1);
-                SELECT 1;");
+                VALUES (SCOPE_IDENTITY(), @pack, 1, 2, 5, 6, 9, @clients, 1);
+                SELECT 1;", "@name", "مشتری " + pack, "@nationalCode", nationalCode, "@pack", long.Parse(pack), "@clients", clients);
         }
 
         string Code(string pack, string nationalCode, string type, string mac) => tl.Create_Code("11", pack, nationalCode, type, mac);

@@ -20,13 +20,13 @@ namespace Backend.Tests
         // an SMS-credit order of 10099 with 9% tax: the gateway is asked to verify (10099 + 908.91) / 10 = 1100
         long Order(string authority)
         {
-            return Convert.ToInt64(be.Sql("BradetoCustomers", $@"INSERT INTO ChargeSMS_Packs (PackNumber, SubAccountName, Amount, TaxPrecent, GatewayLogin, GatewayAuthority)
-                VALUES (6101, N'sub-6101', 10099, 9, N'merchant-1', N'{authority}'); SELECT SCOPE_IDENTITY() AS Id;").Rows[0]["Id"]);
+            return Convert.ToInt64(be.Sql("BradetoCustomers", @"INSERT INTO ChargeSMS_Packs (PackNumber, SubAccountName, Amount, TaxPrecent, GatewayLogin, GatewayAuthority)
+                VALUES (6101, N'sub-6101', 10099, 9, N'merchant-1', @authority); SELECT SCOPE_IDENTITY() AS Id;", "@authority", authority).Rows[0]["Id"]);
         }
 
         string Message(string path, string form = null) => Regex.Match(be.Http(path, form).Body, "<span id=\"lblMessage\"[^>]*>(.*?)</span>", RegexOptions.Singleline).Groups[1].Value;
 
-        string Statuses(long id) => string.Join(",", be.Sql("BradetoCustomers", $"SELECT PayStatus, GatewayVerifyStatus FROM ChargeSMS_PackLogs WHERE ChargeId = {id} ORDER BY Id")
+        string Statuses(long id) => string.Join(",", be.Sql("BradetoCustomers", "SELECT PayStatus, GatewayVerifyStatus FROM ChargeSMS_PackLogs WHERE ChargeId = @id ORDER BY Id", "@id", id)
             .Rows.Cast<System.Data.DataRow>().Select(r => r[0] + ":" + r[1]));
 
         [Fact]
@@ -38,7 +38,7 @@ namespace Backend.Tests
             Assert.Equal("حساب پیامک رسان شما با موفقیت شارژ شد.", Message("PayAmountCallback.aspx?Authority=A-6101&Status=OK"));
             Assert.Contains("sub-6101\tx\t10099\tmain", System.IO.File.ReadAllText(be.StubFile("smspanel/accounts.txt")));
             Assert.Equal("2:,3:100,4:", Statuses(id));
-            Assert.Equal(4, be.Sql("BradetoCustomers", $"SELECT PayStatus FROM ChargeSMS_Packs WHERE Id = {id}").Rows[0][0]);
+            Assert.Equal(4, be.Sql("BradetoCustomers", "SELECT PayStatus FROM ChargeSMS_Packs WHERE Id = @id", "@id", id).Rows[0][0]);
         }
 
         [Fact]
@@ -74,7 +74,7 @@ namespace Backend.Tests
         {
             be.SmsAccounts("main main-pass 50000", "sub-6101 x 0 main");
             long id = Order("A-6104");
-            long trans = Convert.ToInt64(be.Sql("BradetoCustomers", $"INSERT INTO Transactions (RefId, Amount) VALUES ({id}, 10099); SELECT SCOPE_IDENTITY() AS Id;").Rows[0]["Id"]);
+            long trans = Convert.ToInt64(be.Sql("BradetoCustomers", "INSERT INTO Transactions (RefId, Amount) VALUES (@id, 10099); SELECT SCOPE_IDENTITY() AS Id;", "@id", id).Rows[0]["Id"]);
             Assert.Equal("حساب پیامک رسان شما با موفقیت شارژ شد.", Message($"callback.aspx/{trans}"));
             Assert.Equal("2:,3:255,4:", Statuses(id));
             Assert.Contains("sub-6101\tx\t10099\tmain", System.IO.File.ReadAllText(be.StubFile("smspanel/accounts.txt")));

@@ -29,7 +29,7 @@ namespace Backend.Tests
             Assert.Equal("021555", row["Phone"]);
 
             Assert.Equal("https://site.example/sms-line/report/successful/", be.Http("smslinestatus.ashx?PN=4101&Status=2&Comment=" + Uri.EscapeDataString("فعال شد")).Location);
-            row = be.Sql("BradetoCustomers", $"SELECT Status, StatusComment FROM SMSLineRequests WHERE Id = {row["Id"]}").Rows[0];
+            row = be.Sql("BradetoCustomers", "SELECT Status, StatusComment FROM SMSLineRequests WHERE Id = @id", "@id", row["Id"]).Rows[0];
             Assert.Equal(2, row["Status"]);
             Assert.Equal("فعال شد", row["StatusComment"]);
         }

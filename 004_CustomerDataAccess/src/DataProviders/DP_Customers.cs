@@ -268,10 +268,7 @@ namespace Customer_DataAccess.DataProviders
         public String FullAddress { get; set; }
         public String ShopName { get; set; }
     }
-}
 
-namespace Customer_DataAccess.DataProviders
-{
     /// <summary>
     /// Person (customer) record sent to Pr_InsUp_Person and the free-pack sign-up procedures.
     /// </summary>

@@ -1,5 +1,4 @@
-// Web-service proxy that Application_Log.Send_Error_ToServer uses, written in the generated form of
-// the web app's proxies; only the called member. Its Url is left empty: nothing calls the sender.
+// Web-service proxy of the vendor's error-log service, which Application_Log.Send_Error_ToServer uses.
 namespace LorveVik.BradetoServer {
     using System.Web.Services;
     using System.Web.Services.Protocols;

@@ -73,25 +73,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class FastSendCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal FastSendCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public long Refrence {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((long)(this.results[1]));
-            }
         }
     }
     
@@ -101,25 +84,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class FastSendWithHashedPassCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal FastSendWithHashedPassCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public long Refrence {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((long)(this.results[1]));
-            }
         }
     }
     
@@ -133,25 +99,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class SendWithPatternCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal SendWithPatternCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public long Refrence {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((long)(this.results[1]));
-            }
         }
     }
     
@@ -165,25 +114,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class SendCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal SendCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public long[] Results {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((long[])(this.results[1]));
-            }
         }
     }
     
@@ -197,25 +129,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class SendWithHashedPassCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal SendWithHashedPassCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public long[] Results {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((long[])(this.results[1]));
-            }
         }
     }
     
@@ -229,25 +144,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class SendWithDescriptionCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal SendWithDescriptionCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public long[] Results {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((long[])(this.results[1]));
-            }
         }
     }
     
@@ -261,25 +159,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class SendAtSpecificTimeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal SendAtSpecificTimeCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public long[] Results {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((long[])(this.results[1]));
-            }
         }
     }
     
@@ -293,25 +174,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class SendAtSpecificTimeWithDescriptionCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal SendAtSpecificTimeWithDescriptionCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public long[] Results {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((long[])(this.results[1]));
-            }
         }
     }
     
@@ -325,25 +189,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class SendAtSpecificTimeWithDateArrayCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal SendAtSpecificTimeWithDateArrayCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public long[] Results {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((long[])(this.results[1]));
-            }
         }
     }
     
@@ -357,25 +204,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class SendToPortCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal SendToPortCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public long[] Results {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((long[])(this.results[1]));
-            }
         }
     }
     
@@ -389,25 +219,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class SendBinaryCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal SendBinaryCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public long[] Results {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((long[])(this.results[1]));
-            }
         }
     }
     
@@ -417,25 +230,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetStatusCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetStatusCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public int[] Results {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int[])(this.results[1]));
-            }
         }
     }
     
@@ -449,25 +245,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetStatus_BlackListResendCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetStatus_BlackListResendCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public int Staus {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[1]));
-            }
         }
     }
     
@@ -477,25 +256,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetSocialStatusCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetSocialStatusCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public int[] Results {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int[])(this.results[1]));
-            }
         }
     }
     
@@ -505,25 +267,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetCreditsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetCreditsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public long Results {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((long)(this.results[1]));
-            }
         }
     }
     
@@ -533,25 +278,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetSocialCreditsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetSocialCreditsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public long Results {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((long)(this.results[1]));
-            }
         }
     }
     
@@ -561,46 +289,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class Get100MessagesFromDateDelphiCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal Get100MessagesFromDateDelphiCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public string[] sendNumber {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string[])(this.results[1]));
-            }
-        }        
-        /// <remarks/>
-        public string[] Lines {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string[])(this.results[2]));
-            }
-        }        
-        /// <remarks/>
-        public string[] MessagesArray {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string[])(this.results[3]));
-            }
-        }        
-        /// <remarks/>
-        public string[] dateArray {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string[])(this.results[4]));
-            }
         }
     }
     
@@ -610,25 +300,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class Get100MessagesFromDateCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal Get100MessagesFromDateCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public object[] Messages {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((object[])(this.results[1]));
-            }
         }
     }
     
@@ -638,25 +311,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class Get100MessagesFromMessageIdCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal Get100MessagesFromMessageIdCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public object[] Messages {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((object[])(this.results[1]));
-            }
         }
     }
     
@@ -666,25 +322,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetMinimumRefrenceSentMessagesFromDateCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetMinimumRefrenceSentMessagesFromDateCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public long Refrence {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((long)(this.results[1]));
-            }
         }
     }
     
@@ -694,25 +333,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class Get100SentMessagesFromRefrenceCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal Get100SentMessagesFromRefrenceCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public object[] Messages {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((object[])(this.results[1]));
-            }
         }
     }
     
@@ -722,25 +344,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class Get100SentMessagesFromDateCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal Get100SentMessagesFromDateCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public object[] Messages {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((object[])(this.results[1]));
-            }
         }
     }
     
@@ -750,25 +355,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetLast100SentMessagesFromUserCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetLast100SentMessagesFromUserCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public object[] Messages {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((object[])(this.results[1]));
-            }
         }
     }
     
@@ -782,39 +370,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetTariffForLineNumberCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetTariffForLineNumberCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public int TariffEn {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[1]));
-            }
-        }        
-        /// <remarks/>
-        public int TariffFa {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[2]));
-            }
-        }        
-        /// <remarks/>
-        public int TariffReceive {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[3]));
-            }
         }
     }
     
@@ -824,46 +381,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetLineNumbersCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetLineNumbersCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public string[] LineNumbers {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string[])(this.results[1]));
-            }
-        }        
-        /// <remarks/>
-        public int[] TariffEn {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int[])(this.results[2]));
-            }
-        }        
-        /// <remarks/>
-        public int[] TariffFa {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int[])(this.results[3]));
-            }
-        }        
-        /// <remarks/>
-        public int[] TariffReceive {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int[])(this.results[4]));
-            }
         }
     }
     
@@ -877,25 +396,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class Get_ContactGroup_ListCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal Get_ContactGroup_ListCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public object[] GroupList {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((object[])(this.results[1]));
-            }
         }
     }
     
@@ -905,18 +407,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class Create_ContactGroupCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal Create_ContactGroupCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
     
@@ -926,18 +418,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class Add_Contact_ToGroupCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal Add_Contact_ToGroupCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
     
@@ -947,32 +429,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class Charge_AccountCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal Charge_AccountCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public string BankUrl {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[1]));
-            }
-        }        
-        /// <remarks/>
-        public long Refrence {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((long)(this.results[2]));
-            }
         }
     }
     
@@ -982,25 +440,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetChargeStatusCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal GetChargeStatusCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public int Status {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[1]));
-            }
         }
     }
     
@@ -1010,25 +451,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class Create_SubAccountCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal Create_SubAccountCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public long SubAccountId {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((long)(this.results[1]));
-            }
         }
     }
     
@@ -1038,18 +462,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class Delete_SendQueueSchaduleCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal Delete_SendQueueSchaduleCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
     
@@ -1063,18 +477,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class Get_AccountInfoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal Get_AccountInfoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public AccountInfo Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((AccountInfo)(this.results[0]));
-            }
         }
     }
     
@@ -1084,18 +488,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class Charge_SubAccountCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal Charge_SubAccountCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
     
@@ -1105,18 +499,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ChangePassword_SubAccountCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal ChangePassword_SubAccountCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
     
@@ -1130,25 +514,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class Upload_FileCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal Upload_FileCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public long FileId {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((long)(this.results[1]));
-            }
         }
     }
     
@@ -1162,25 +529,8 @@ namespace AllaVex.SymeRen {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class Send_VoiceMessageCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal Send_VoiceMessageCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }        
-        /// <remarks/>
-        public long[] Results {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((long[])(this.results[1]));
-            }
         }
     }
     

@@ -1,8 +1,7 @@
 namespace AllaVex.Classes.FillCustomerInformation
 {
     /// <summary>
-    /// Per-customer completeness result held by ResultCustomersInformationClass; nothing in the
-    /// repository reads or fills its members, so it has none.
+    /// Per-customer completeness result held by ResultCustomersInformationClass.
     /// </summary>
     public class IsCompleteCustomerClass
     {
