@@ -18,6 +18,7 @@ namespace OutsideServices
     public class SMSPanel : WebService
     {
         const string Accounts = "smspanel/accounts.txt";
+        const string WrongLogin = "نام کاربری یا کلمه عبور اشتباه است.";
 
         static string[] Find(System.Collections.Generic.List<string[]> all, string user, string password) =>
             all.FirstOrDefault(a => a.Length >= 4 && a[0] == user && (password == null || a[1] == password));
@@ -29,7 +30,7 @@ namespace OutsideServices
             Refrence = 0;
             var all = StubData.Read(Accounts);
             var acc = Find(all, Username, Password);
-            if (acc == null) return "نام کاربری یا کلمه عبور اشتباه است.";
+            if (acc == null) return WrongLogin;
             if (string.IsNullOrEmpty(Mobile) || string.IsNullOrEmpty(Message)) return "شماره موبایل یا متن پیام خالی است.";
             long credit = long.Parse(acc[2]);
             if (credit < 1) return "اعتبار حساب کافی نیست.";
@@ -45,7 +46,7 @@ namespace OutsideServices
         {
             var all = StubData.Read(Accounts);
             var main = Find(all, Username, Password);
-            if (main == null) return "نام کاربری یا کلمه عبور اشتباه است.";
+            if (main == null) return WrongLogin;
             var sub = Find(all, SubAccountName, null);
             if (sub == null || sub[3] != Username) return "زیرحساب موردنظر پیدا نشد.";
             if (Amount <= 0) return "مبلغ شارژ صحیح نیست.";
@@ -64,7 +65,7 @@ namespace OutsideServices
             SubAccountId = 0;
             var all = StubData.Read(Accounts);
             var main = Find(all, Username, Password);
-            if (main == null) return "نام کاربری یا کلمه عبور اشتباه است.";
+            if (main == null) return WrongLogin;
             if (string.IsNullOrEmpty(SubAccount_UserName) || string.IsNullOrEmpty(SubAccount_Password)) return "نام کاربری یا کلمه عبور زیرحساب خالی است.";
             if (Find(all, SubAccount_UserName, null) != null) return "این نام کاربری قبلا ثبت شده است.";
             long credit = long.Parse(main[2]);
@@ -81,7 +82,7 @@ namespace OutsideServices
         public string ChangePassword_SubAccount(string MainUsername, string MainPassword, string SubAccountName, string NewSubAccountPassword)
         {
             var all = StubData.Read(Accounts);
-            if (Find(all, MainUsername, MainPassword) == null) return "نام کاربری یا کلمه عبور اشتباه است.";
+            if (Find(all, MainUsername, MainPassword) == null) return WrongLogin;
             var sub = Find(all, SubAccountName, null);
             if (sub == null || sub[3] != MainUsername) return "زیرحساب موردنظر پیدا نشد.";
             if (string.IsNullOrEmpty(NewSubAccountPassword)) return "کلمه عبور جدید خالی است.";
@@ -96,7 +97,7 @@ namespace OutsideServices
         {
             var acc = Find(StubData.Read(Accounts), Username, Password);
             Results = acc == null ? 0 : long.Parse(acc[2]);
-            return acc == null ? "نام کاربری یا کلمه عبور اشتباه است." : "";
+            return acc == null ? WrongLogin : "";
         }
 
         [WebMethod]
@@ -105,7 +106,7 @@ namespace OutsideServices
         {
             BankUrl = "";
             Refrence = 0;
-            if (Find(StubData.Read(Accounts), Username, Password) == null) return "نام کاربری یا کلمه عبور اشتباه است.";
+            if (Find(StubData.Read(Accounts), Username, Password) == null) return WrongLogin;
             if (Amount <= 0) return "مبلغ شارژ صحیح نیست.";
             Refrence = StubData.Append("smspanel/charges.txt", Username, Amount.ToString(), BackUrl);
             BankUrl = new Uri(Context.Request.Url, "smspanel/portal?Refrence=" + Refrence).ToString();

@@ -655,7 +655,7 @@ namespace SqlServerStandIn
         {
             if (a[1] is DBNull || a[2] is DBNull) return null;
             DateTime x = Database.ParseDate(a[1]), y = Database.ParseDate(a[2]);
-            return (long)(Trunc(y) - Trunc(x)) / TimeSpan.TicksPerMinute;
+            return (Trunc(y) - Trunc(x)) / TimeSpan.TicksPerMinute;
         }
         static long Trunc(DateTime d) => d.Ticks - d.Ticks % TimeSpan.TicksPerMinute;
     }
