@@ -44,16 +44,15 @@ namespace BusinessLogic
         }
 
         /// <summary>
-        /// Returns the highest stored number, or 0 when the result is null or empty, so a caller
-        /// adding 1 starts at 1. A NULL MaxNumber converts through ToString() to an empty string,
-        /// and Convert.ToInt64 throws on that.
+        /// Returns the highest stored number, or 0 when the result is null, empty or a NULL
+        /// MaxNumber, so a caller adding 1 starts at 1.
         /// </summary>
         public long Pr_Select_Max_StoreHadling_Number()
         {
             Command_SP("Pr_Select_Max_StoreHadling_Number");
 
             DataTable dt = FillMethod();
-            if (dt == null || dt.Rows.Count == 0) return 0;
+            if (dt == null || dt.Rows.Count == 0 || dt.Rows[0]["MaxNumber"] == DBNull.Value) return 0;
             // The value goes through ToString() before conversion, so any numeric column type
             // works, provided it is not NULL.
             return Convert.ToInt64(dt.Rows[0]["MaxNumber"].ToString());
