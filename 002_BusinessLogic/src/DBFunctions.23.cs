@@ -269,9 +269,9 @@ namespace BusinessLogic
         /// </summary>
         public string Get_ProductIds_Of_Products_ForSendToWeb()
         {
-            // Passes "0" for the group and shop ids and empty strings for Name, Code and Type,
-            // with GroupType 0. The Type string "" is sent as Int.
-            DataTable Dt_Items = Pr_Select_Products_ForSendToWeb("0", "", "", 0, "","0");
+            // Passes "0" for the group and shop ids and Type, and empty strings for Name and Code,
+            // with GroupType 0. The Type string "0" is sent as Int.
+            DataTable Dt_Items = Pr_Select_Products_ForSendToWeb("0", "", "", 0, "0","0");
             if (Dt_Items == null || Dt_Items.Rows.Count == 0)
                 return "";
             string ProductId = "";
