@@ -161,7 +161,7 @@ namespace BusinessLogic
                 Cmd.Parameters.AddWithValue("@PersonId", PersonId).SqlDbType = SqlDbType.BigInt;
                 // EndDate may be null; the value then goes to the procedure as a null DateTime
                 // parameter.
-                Cmd.Parameters.AddWithValue("@EndDate", EndDate).SqlDbType = SqlDbType.DateTime;
+                Cmd.Parameters.AddWithValue("@EndDate", (object)EndDate ?? DBNull.Value).SqlDbType = SqlDbType.DateTime;
 
                 Cnn.Open();
                 Cmd.ExecuteNonQuery();
@@ -216,7 +216,7 @@ namespace BusinessLogic
                 Cmd.CommandTimeout = 0;
 
                 Cmd.Parameters.AddWithValue("@BoxId", BoxId).SqlDbType = SqlDbType.BigInt;
-                Cmd.Parameters.AddWithValue("@EndDate", EndDate).SqlDbType = SqlDbType.DateTime;
+                Cmd.Parameters.AddWithValue("@EndDate", (object)EndDate ?? DBNull.Value).SqlDbType = SqlDbType.DateTime;
 
                 Cnn.Open();
                 Cmd.ExecuteNonQuery();
@@ -266,7 +266,7 @@ namespace BusinessLogic
                 Cmd.CommandTimeout = 0;
 
                 Cmd.Parameters.AddWithValue("@BankId", BankId).SqlDbType = SqlDbType.BigInt;
-                Cmd.Parameters.AddWithValue("@EndDate", EndDate).SqlDbType = SqlDbType.DateTime;
+                Cmd.Parameters.AddWithValue("@EndDate", (object)EndDate ?? DBNull.Value).SqlDbType = SqlDbType.DateTime;
 
                 Cnn.Open();
                 Cmd.ExecuteNonQuery();
@@ -314,7 +314,7 @@ namespace BusinessLogic
 
                 Cmd.CommandType = CommandType.StoredProcedure;
                 Cmd.CommandText = "Pr_Calculate_ProductRemain_InsertIntoTempAccYear";
-                Cmd.Parameters.AddWithValue("@EndDate", EndDate).SqlDbType = SqlDbType.DateTime;
+                Cmd.Parameters.AddWithValue("@EndDate", (object)EndDate ?? DBNull.Value).SqlDbType = SqlDbType.DateTime;
                 Cmd.CommandTimeout = 0;
 
                 Cnn.Open();
@@ -353,7 +353,7 @@ namespace BusinessLogic
 
                 Cmd.CommandType = CommandType.StoredProcedure;
                 Cmd.CommandText = "Pr_Calculate_PersonGrant_InsertIntoTempAccYear";
-                Cmd.Parameters.AddWithValue("@EndDate", EndDate).SqlDbType = SqlDbType.DateTime;
+                Cmd.Parameters.AddWithValue("@EndDate", (object)EndDate ?? DBNull.Value).SqlDbType = SqlDbType.DateTime;
                 Cmd.CommandTimeout = 0;
 
                 Cnn.Open();
@@ -392,7 +392,7 @@ namespace BusinessLogic
 
                 Cmd.CommandType = CommandType.StoredProcedure;
                 Cmd.CommandText = "Pr_Delete_SellFactor_ForAccYear";
-                Cmd.Parameters.AddWithValue("@EndDate", EndDate).SqlDbType = SqlDbType.DateTime;
+                Cmd.Parameters.AddWithValue("@EndDate", (object)EndDate ?? DBNull.Value).SqlDbType = SqlDbType.DateTime;
                 Cmd.Parameters.AddWithValue("@MethodeType", MethodeType).SqlDbType = SqlDbType.Int;
                 Cmd.CommandTimeout = 0;
 
@@ -431,7 +431,7 @@ namespace BusinessLogic
 
                 Cmd.CommandType = CommandType.StoredProcedure;
                 Cmd.CommandText = "Pr_Delete_OtherInfo_ForAccYear";
-                Cmd.Parameters.AddWithValue("@EndDate", EndDate).SqlDbType = SqlDbType.DateTime;
+                Cmd.Parameters.AddWithValue("@EndDate", (object)EndDate ?? DBNull.Value).SqlDbType = SqlDbType.DateTime;
                 Cmd.Parameters.AddWithValue("@MethodeType", MethodeType).SqlDbType = SqlDbType.Int;
                 Cmd.CommandTimeout = 0;
 

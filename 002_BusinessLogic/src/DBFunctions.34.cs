@@ -405,8 +405,8 @@ namespace BusinessLogic
                 SqlCmd.Parameters.AddWithValue("@Title", Title).SqlDbType = SqlDbType.NVarChar;
                 SqlCmd.Parameters.AddWithValue("@StartDate", NextYearStartDate).SqlDbType = SqlDbType.DateTime;
                 SqlCmd.Parameters.AddWithValue("@EndDateType", EndDateType).SqlDbType = SqlDbType.Int;
-                // EndDate is nullable and is passed as is. EndDateType is sent alongside it.
-                SqlCmd.Parameters.AddWithValue("@EndDate", EndDate).SqlDbType = SqlDbType.DateTime;
+                // EndDate is nullable; a null goes as DBNull. EndDateType is sent alongside it.
+                SqlCmd.Parameters.AddWithValue("@EndDate", (object)EndDate ?? DBNull.Value).SqlDbType = SqlDbType.DateTime;
                 SqlCmd.Parameters.AddWithValue("@MoveDataType", MoveDataType).SqlDbType = SqlDbType.Int;
                 SqlCmd.Parameters.AddWithValue("@Comment", Comment).SqlDbType = SqlDbType.NVarChar;
                 SqlCon.Open();
