@@ -264,7 +264,7 @@ namespace BusinessLogic
                 sqlcm.Connection = sqlcn;
                 sqlcm.CommandType = System.Data.CommandType.StoredProcedure;
                 sqlcm.CommandText = "Pr_Ins_CommentGrant_FromOnlineShop";
-                sqlcm.Parameters.AddWithValue("@GrantId ", DP_Items.GrantId).SqlDbType = SqlDbType.BigInt;
+                sqlcm.Parameters.AddWithValue("@GrantId", DP_Items.GrantId).SqlDbType = SqlDbType.BigInt;
                 sqlcm.Parameters.AddWithValue("@DateTime", DP_Items.DateTime).SqlDbType = SqlDbType.DateTime;
                 sqlcm.Parameters.AddWithValue("@Grant", DP_Items.Grant).SqlDbType = SqlDbType.Decimal;
                 sqlcm.Parameters.AddWithValue("@CustomerId", DP_Items.CustomerId).SqlDbType = SqlDbType.BigInt;

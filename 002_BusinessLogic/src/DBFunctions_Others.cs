@@ -283,9 +283,7 @@ namespace BusinessLogic
             // here it is typed Int, not BigInt as it is elsewhere in this class.
             this.SqlCmd.Parameters.AddWithValue("@UserID", Parameters.UserId).SqlDbType = SqlDbType.Int;
             this.SqlCmd.Parameters.AddWithValue("@ValidityDuration", DP_Setting.ValidityDuration).SqlDbType = SqlDbType.Int;
-            // The parameter name carries a trailing space, and it has to match the procedure's
-            // parameter name exactly for the value to bind.
-            this.SqlCmd.Parameters.AddWithValue("@ShowMessageCallCenter ", DP_Setting.ShowMessageCallCenter).SqlDbType = SqlDbType.NVarChar;
+            this.SqlCmd.Parameters.AddWithValue("@ShowMessageCallCenter", DP_Setting.ShowMessageCallCenter).SqlDbType = SqlDbType.NVarChar;
             return Execute();
         }
 
