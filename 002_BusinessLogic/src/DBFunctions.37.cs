@@ -52,9 +52,11 @@ namespace BusinessLogic
         public bool Insert_IntoDibalItems(string Code, string Name1, string Name2, string BarCode,
                                             string Type, string Price, string ItemCode, string AlterPrice)
         {
-            string strQueru = "INSERT INTO dbo.Items(Code, Name1, BarCode, Type, Price, ItemCode, AlterPrice)\r\n                                  VALUES(" + Code + ", N'" + Name1 + "', N'" + BarCode + "', " + Type + ", " + Price + ", " + ItemCode + ", " + AlterPrice + ")";
+            string strQueru = "INSERT INTO dbo.Items(Code, Name1, BarCode, Type, Price, ItemCode, AlterPrice)\r\n                                  VALUES(" + Code + ", @Name1, @BarCode, " + Type + ", " + Price + ", " + ItemCode + ", " + AlterPrice + ")";
             Parameters.RunScript_Type = 1;
             Command_Text(strQueru);
+            SqlCmd.Parameters.AddWithValue("@Name1", Name1 ?? string.Empty).SqlDbType = SqlDbType.NVarChar;
+            SqlCmd.Parameters.AddWithValue("@BarCode", BarCode ?? string.Empty).SqlDbType = SqlDbType.NVarChar;
             bool isExec = Execute();
             Parameters.RunScript_Type = 0;
             return isExec;
@@ -63,9 +65,11 @@ namespace BusinessLogic
         public bool Update_DibalItems(string Code, string Name1, string Name2, string BarCode,
                                             string Type, string Price, string ItemCode, string AlterPrice)
         {
-            string strQueru = "UPDATE dbo.Items SET Name1=N'" + Name1 + "', BarCode=N'" + BarCode + "', Type=" + Type + ", Price=" + Price + ", ItemCode=" + ItemCode + ", AlterPrice=" + AlterPrice + " WHERE Code=" + Code;
+            string strQueru = "UPDATE dbo.Items SET Name1=@Name1, BarCode=@BarCode, Type=" + Type + ", Price=" + Price + ", ItemCode=" + ItemCode + ", AlterPrice=" + AlterPrice + " WHERE Code=" + Code;
             Parameters.RunScript_Type = 1;
             Command_Text(strQueru);
+            SqlCmd.Parameters.AddWithValue("@Name1", Name1 ?? string.Empty).SqlDbType = SqlDbType.NVarChar;
+            SqlCmd.Parameters.AddWithValue("@BarCode", BarCode ?? string.Empty).SqlDbType = SqlDbType.NVarChar;
             bool isExec = Execute();
             Parameters.RunScript_Type = 0;
             return isExec;
@@ -73,9 +77,10 @@ namespace BusinessLogic
 
         public bool Update_ItemSect(string Code, int Sect, string ProductName)
         {
-            string strQueru = "UPDATE dbo.Items SET Sect=" + Sect.ToString() + ", Name1=N'" + ProductName + "' WHERE Code=" + Code;
+            string strQueru = "UPDATE dbo.Items SET Sect=" + Sect.ToString() + ", Name1=@ProductName WHERE Code=" + Code;
             Parameters.RunScript_Type = 1;
             Command_Text(strQueru);
+            SqlCmd.Parameters.AddWithValue("@ProductName", ProductName ?? string.Empty).SqlDbType = SqlDbType.NVarChar;
             bool isExec = Execute();
             Parameters.RunScript_Type = 0;
             return isExec;
@@ -187,9 +192,11 @@ namespace BusinessLogic
             }
             else
             {
-                string strQueru = "INSERT INTO dbo.Groups(GroupName, GroupNo, Description) VALUES(N'" + GroupName + "', " + GroupNo + ", N'" + Description + "')";
+                string strQueru = "INSERT INTO dbo.Groups(GroupName, GroupNo, Description) VALUES(@GroupName, " + GroupNo + ", @Description)";
                 Parameters.RunScript_Type = 1;
                 Command_Text(strQueru);
+                SqlCmd.Parameters.AddWithValue("@GroupName", GroupName ?? string.Empty).SqlDbType = SqlDbType.NVarChar;
+                SqlCmd.Parameters.AddWithValue("@Description", Description ?? string.Empty).SqlDbType = SqlDbType.NVarChar;
                 if (Execute())
                     ResultCode = "1";
                 Parameters.RunScript_Type = 0;
@@ -209,9 +216,11 @@ namespace BusinessLogic
                 }
             }
 
-            string strQueru = "UPDATE dbo.Groups SET GroupName=N'" + GroupName + "', GroupNo=" + GroupNo + ", Description=N'" + Description + "' WHERE GroupNo=" + GroupNoOld;
+            string strQueru = "UPDATE dbo.Groups SET GroupName=@GroupName, GroupNo=" + GroupNo + ", Description=@Description WHERE GroupNo=" + GroupNoOld;
             Parameters.RunScript_Type = 1;
             Command_Text(strQueru);
+            SqlCmd.Parameters.AddWithValue("@GroupName", GroupName ?? string.Empty).SqlDbType = SqlDbType.NVarChar;
+            SqlCmd.Parameters.AddWithValue("@Description", Description ?? string.Empty).SqlDbType = SqlDbType.NVarChar;
             if (Execute())
                 ResultCode = "1";
             Parameters.RunScript_Type = 0;
@@ -501,9 +510,10 @@ namespace BusinessLogic
             if (Dtbl != null && Dtbl.Rows.Count > 0)
                 return true;
 
-            string strQueru = "INSERT INTO dbo.Vendors(ID ,Code ,Name) VALUES(" + Number + " ," + UserId + " ,N'" + UserName + "')";
+            string strQueru = "INSERT INTO dbo.Vendors(ID ,Code ,Name) VALUES(" + Number + " ," + UserId + " ,@UserName)";
             Parameters.RunScript_Type = 1;
             Command_Text(strQueru);
+            SqlCmd.Parameters.AddWithValue("@UserName", UserName ?? string.Empty).SqlDbType = SqlDbType.NVarChar;
             bool isExec = Execute();
             Parameters.RunScript_Type = 0;
             return isExec;
@@ -845,20 +855,25 @@ namespace BusinessLogic
 
         public bool Insert_LSG_Group(string Code, string Title, string Comment)
         {
-            string strQueru = "INSERT INTO dbo.SADR_ItemClass(ItemClassCode, ItemClassName, Descriptions) VALUES(N'{0}', N'{1}', N'{2}')";
-            strQueru = string.Format(strQueru, Code, Title, Comment);
+            string strQueru = "INSERT INTO dbo.SADR_ItemClass(ItemClassCode, ItemClassName, Descriptions) VALUES(@Code, @Title, @Comment)";
             Parameters.RunScript_Type = 4;
             Command_Text(strQueru);
+            SqlCmd.Parameters.AddWithValue("@Code", Code ?? string.Empty).SqlDbType = SqlDbType.NVarChar;
+            SqlCmd.Parameters.AddWithValue("@Title", Title ?? string.Empty).SqlDbType = SqlDbType.NVarChar;
+            SqlCmd.Parameters.AddWithValue("@Comment", Comment ?? string.Empty).SqlDbType = SqlDbType.NVarChar;
             Parameters.RunScript_Type = 0;
             return Execute();
         }
 
         public bool Update_LSG_Group(string Code, string Title, string Comment, string OldCode)
         {
-            string strQueru = "UPDATE dbo.SADR_ItemClass SET ItemClassCode=N'{0}', ItemClassName=N'{1}', Descriptions=N'{2}' WHERE ItemClassCode=N'{3}'";
-            strQueru = string.Format(strQueru, Code, Title, Comment, OldCode);
+            string strQueru = "UPDATE dbo.SADR_ItemClass SET ItemClassCode=@Code, ItemClassName=@Title, Descriptions=@Comment WHERE ItemClassCode=@OldCode";
             Parameters.RunScript_Type = 4;
             Command_Text(strQueru);
+            SqlCmd.Parameters.AddWithValue("@Code", Code ?? string.Empty).SqlDbType = SqlDbType.NVarChar;
+            SqlCmd.Parameters.AddWithValue("@Title", Title ?? string.Empty).SqlDbType = SqlDbType.NVarChar;
+            SqlCmd.Parameters.AddWithValue("@Comment", Comment ?? string.Empty).SqlDbType = SqlDbType.NVarChar;
+            SqlCmd.Parameters.AddWithValue("@OldCode", OldCode ?? string.Empty).SqlDbType = SqlDbType.NVarChar;
             Parameters.RunScript_Type = 0;
             return Execute();
         }
