@@ -568,7 +568,7 @@ namespace BusinessLogic
             SqlCmd.Parameters.AddWithValue("@FromDate", FromDate).SqlDbType = SqlDbType.DateTime;
             SqlCmd.Parameters.AddWithValue("@ScaleNumber", ScaleNumber).SqlDbType = SqlDbType.BigInt;
             SqlCmd.Parameters.AddWithValue("@FactorNumber", FactorNumber).SqlDbType = SqlDbType.BigInt;
-            // ScaleType is fixed at 2 for these reads, while the delete below passes 1.
+            // ScaleType is fixed at 2 for these reads, as it is for the delete below.
             SqlCmd.Parameters.AddWithValue("@ScaleType", 2).SqlDbType = SqlDbType.Int;
 
             DataTable DT = FillMethod();
@@ -594,11 +594,11 @@ namespace BusinessLogic
         public bool Pr_Delete_Karin_Factors(DateTime BeforDate)
         {
             Parameters.RunScript_Type = 6;
-            // This shares the LSG procedure name but runs with RunScript_Type 6, with ScaleType 1
+            // This shares the LSG procedure name but runs with RunScript_Type 6, with ScaleType 2
             // and rows dated before BeforDate.
             Command_SP("Pr_Delete_LSG_Factors");
             SqlCmd.Parameters.AddWithValue("@BeforDate", BeforDate).SqlDbType = SqlDbType.DateTime;
-            SqlCmd.Parameters.AddWithValue("@ScaleType", 1).SqlDbType = SqlDbType.Int;
+            SqlCmd.Parameters.AddWithValue("@ScaleType", 2).SqlDbType = SqlDbType.Int;
             bool Result = Execute();
             Parameters.RunScript_Type = 0;
             return Result;
