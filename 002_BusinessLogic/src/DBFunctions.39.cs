@@ -33,7 +33,7 @@ namespace BusinessLogic
                 // No Size is set on NVarChar parameters. The length is inferred from each string,
                 // so the procedure's declared parameter length is the only limit.
                 Comm.Parameters.AddWithValue("@GroupName", DP_Data.Title).SqlDbType = System.Data.SqlDbType.NVarChar;
-                Comm.Parameters.AddWithValue("@Amount", DP_Data.Comment).SqlDbType = System.Data.SqlDbType.BigInt;
+                Comm.Parameters.AddWithValue("@Comment", DP_Data.Comment).SqlDbType = System.Data.SqlDbType.NVarChar;
                 // The connection is opened only after every parameter is in place. A failure while
                 // building parameters therefore never leaves an open connection.
                 Conn.Open();
@@ -347,8 +347,8 @@ namespace BusinessLogic
                 Comm.Parameters.AddWithValue("@FirstStatus", DP_Data.FirstStatus).SqlDbType = System.Data.SqlDbType.Int;
                 Comm.Parameters.AddWithValue("@BoxId", DP_Data.BoxId).SqlDbType = System.Data.SqlDbType.BigInt;
                 Comm.Parameters.AddWithValue("@HashedPass", DP_Data.HashedPass).SqlDbType = System.Data.SqlDbType.Int;
-                Comm.Parameters.AddWithValue("@UserToken", DP_Data.BoxId).SqlDbType = System.Data.SqlDbType.NVarChar;
-                Comm.Parameters.AddWithValue("@UserIdCentral", DP_Data.BoxId).SqlDbType = System.Data.SqlDbType.BigInt;
+                Comm.Parameters.AddWithValue("@UserToken", DP_Data.UserToken).SqlDbType = System.Data.SqlDbType.NVarChar;
+                Comm.Parameters.AddWithValue("@UserIdCentral", DP_Data.UserIdCentral).SqlDbType = System.Data.SqlDbType.BigInt;
                 Conn.Open();
                 Comm.ExecuteNonQuery();
                 return true;
