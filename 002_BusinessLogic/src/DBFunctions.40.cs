@@ -151,7 +151,7 @@ namespace BusinessLogic
                 SqlDbType.Bit;
                 Command.Parameters.AddWithValue("@Unit2OnePrice", DP_Data.Unit2OnePrice).SqlDbType =
                 SqlDbType.Decimal;
-                Command.Parameters.AddWithValue("@CreateDateType", DP_Data.ExpireDateType).SqlDbType =
+                Command.Parameters.AddWithValue("@CreateDateType", DP_Data.CreateDateType).SqlDbType =
                 SqlDbType.Bit;
                 Command.Parameters.AddWithValue("@CreateDate", DP_Data.CreateDate).SqlDbType =
                 SqlDbType.DateTime;
