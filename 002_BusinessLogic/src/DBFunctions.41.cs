@@ -634,8 +634,8 @@ namespace BusinessLogic
             SqlCmd.Parameters.AddWithValue("@RefId", Data.RefId).SqlDbType = SqlDbType.BigInt;
 
             // When neither date is set, both are sent explicitly as DBNull so the procedure
-            // receives SQL NULL for the pair. In every other case the two nullable values are
-            // passed as they are.
+            // receives SQL NULL for the pair. In every other case each value is passed, and an
+            // unset one is sent as DBNull.
             if (!Data.FromDateItem.HasValue && !Data.ToDateItem.HasValue)
             {
                 SqlCmd.Parameters.AddWithValue("@FromDateItem", DBNull.Value).SqlDbType = SqlDbType.DateTime;
@@ -643,8 +643,8 @@ namespace BusinessLogic
             }
             else
             {
-                SqlCmd.Parameters.AddWithValue("@FromDateItem", Data.FromDateItem).SqlDbType = SqlDbType.DateTime;
-                SqlCmd.Parameters.AddWithValue("@ToDateItem", Data.ToDateItem).SqlDbType = SqlDbType.DateTime;
+                SqlCmd.Parameters.AddWithValue("@FromDateItem", (object)Data.FromDateItem ?? DBNull.Value).SqlDbType = SqlDbType.DateTime;
+                SqlCmd.Parameters.AddWithValue("@ToDateItem", (object)Data.ToDateItem ?? DBNull.Value).SqlDbType = SqlDbType.DateTime;
             }
 
             SqlCmd.Parameters.AddWithValue("@AutoPersonLevel_Id", Data.AutoPersonLevel_Id).SqlDbType = SqlDbType.BigInt;
