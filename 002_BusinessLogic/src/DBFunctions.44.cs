@@ -295,7 +295,7 @@ namespace BusinessLogic
                 command.CommandText = "Pr_Change_UserId_Central";
                 command.Parameters.AddWithValue("@UserIdCentral", CustomerIdCentral).SqlDbType = SqlDbType.BigInt;
                 command.Parameters.AddWithValue("@Type", Type).SqlDbType = SqlDbType.Int;
-                command.Parameters.AddWithValue("@Type", Update).SqlDbType = SqlDbType.Bit;
+                command.Parameters.AddWithValue("@Update", Update).SqlDbType = SqlDbType.Bit;
                 command.Parameters.AddWithValue("@UserIdBranch", CustomerIdBrach).SqlDbType = SqlDbType.BigInt;
                 cn.Open();
                 command.ExecuteNonQuery();
