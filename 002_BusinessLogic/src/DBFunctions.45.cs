@@ -550,7 +550,8 @@ namespace BusinessLogic {
         public string Pr_Ins_CallerIdSetting(string SystemId, bool CallerIdState, int DeviceType, int Port, int ShowCallType,
               int RemoveReportsAfter, int RegisterCustomerForm) {
             Command_SP("Pr_Ins_CallerIdSetting");
-            SqlCmd.Parameters.AddWithValue("@UserId", Port).SqlDbType = SqlDbType.BigInt;
+            SqlCmd.Parameters.AddWithValue("@UserId", Parameters.UserId).SqlDbType = SqlDbType.BigInt;
+            SqlCmd.Parameters.AddWithValue("@Port", Port).SqlDbType = SqlDbType.Int;
             SqlCmd.Parameters.AddWithValue("@SystemId", SystemId).SqlDbType = SqlDbType.BigInt;
             SqlCmd.Parameters.AddWithValue("@CallerIdState", CallerIdState).SqlDbType = SqlDbType.Bit;
             SqlCmd.Parameters.AddWithValue("@DeviceType", DeviceType).SqlDbType = SqlDbType.Int;
