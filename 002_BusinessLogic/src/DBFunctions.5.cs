@@ -504,15 +504,20 @@ namespace BusinessLogic
 		public DataTable Pr_Select_SaleDriver2Report(bool Shift, DateTime StartDateTime, DateTime EndDateTime,
 			string FromFactorNumber, string ToFactorNumber)
 		{
-			// This report never touches RunScript_Type and runs with whatever value it currently
-			// holds. The food-court flag therefore has no effect here on its own.
+			// Like the sibling reports, the food-court flag sets RunScript_Type to 9 for this call.
+			Parameters.RunScript_Type = 0;
+			if (Parameters.OpenFormsForFoodCourt)
+				Parameters.RunScript_Type = 9;
+
 			Command_SP("Pr_Select_SaleDriver2Report");
 			SqlCmd.Parameters.AddWithValue("@Shift", Shift).SqlDbType = SqlDbType.Bit;
 			SqlCmd.Parameters.AddWithValue("@StartDateTime", StartDateTime).SqlDbType = SqlDbType.DateTime;
 			SqlCmd.Parameters.AddWithValue("@EndDateTime", EndDateTime).SqlDbType = SqlDbType.DateTime;
 			SqlCmd.Parameters.AddWithValue("@FromFactorNumber", FromFactorNumber).SqlDbType = SqlDbType.BigInt;
 			SqlCmd.Parameters.AddWithValue("@ToFactorNumber", ToFactorNumber).SqlDbType = SqlDbType.BigInt;
-			return FillMethod();
+			DataTable dt = FillMethod();
+			Parameters.RunScript_Type = 0;
+			return dt;
 		}
 
 		public DataTable Pr_Select_SaleDriver3Report(bool Shift, DateTime StartDateTime, DateTime EndDateTime,
