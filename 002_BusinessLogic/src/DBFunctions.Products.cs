@@ -28,7 +28,7 @@ namespace BusinessLogic
             SqlCmd.Parameters.AddWithValue("@t_notify", DP_Item.t_notify).SqlDbType = SqlDbType.Int;
             SqlCmd.Parameters.AddWithValue("@t_Tax_c", DP_Item.t_Tax_c).SqlDbType = SqlDbType.Int;
             SqlCmd.Parameters.AddWithValue("@t_ExTax_c", DP_Item.t_ExTax_c).SqlDbType = SqlDbType.Float;
-            SqlCmd.Parameters.AddWithValue("@t_IncTax_c", DP_Item.t_IncTax_c).SqlDbType = SqlDbType.Int;
+            SqlCmd.Parameters.AddWithValue("@t_IncTax_c", DP_Item.t_IncTax_c).SqlDbType = SqlDbType.Float;
             SqlCmd.Parameters.AddWithValue("@t_Tax_s", DP_Item.t_Tax_s).SqlDbType = SqlDbType.Int;
             // Thousands separators are stripped before the text is sent as Float; for example,
             // "1,250.5" becomes "1250.5". The Replace calls here require both sale values to be
