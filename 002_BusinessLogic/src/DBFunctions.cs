@@ -226,7 +226,7 @@ namespace BusinessLogic
 
         public DataTable Pr_Select_SettingItems_Tempfactorsettings()
         {
-            Command_SP("Pr_Select_SettingItems_ForMobile");
+            Command_SP("Pr_Select_SettingItems_Tempfactorsettings");
             return FillMethod();
         }
 
