@@ -309,9 +309,11 @@ namespace BusinessLogic
                 if(SqlCmd.Parameters["@ResId"].Value != null)
                      return SqlCmd.Parameters["@ResId"].Value.ToString();
             }
+            else
+                return int.MaxValue.ToString();
 
-            // Reached when Execute fails or the output value is null. Either case reads the same
-            // as the no-problem code 0.
+            // Reached when the output value is null. That case reads the same as the no-problem
+            // code 0.
             return "0";
         }
 
