@@ -32,9 +32,9 @@ namespace BusinessLogic
             SqlCmd.Parameters.AddWithValue("@ProductionAnalysis2Id", ProductionAnalysis2Id).SqlDbType = SqlDbType.BigInt;
             SqlCmd.Parameters.AddWithValue("@SubCostId", SubCostId).SqlDbType = SqlDbType.BigInt;
             SqlCmd.Parameters.AddWithValue("@PersonId", PersonId).SqlDbType = SqlDbType.BigInt;
-            // Price is sent as BigInt here, so any fraction is lost. The Float price used
-            // elsewhere in this region is not applied to this procedure.
-            SqlCmd.Parameters.AddWithValue("@Price", Price).SqlDbType = SqlDbType.BigInt;
+            // Price is sent as Float here, so a fractional price string converts. This matches
+            // the Float price used elsewhere in this region.
+            SqlCmd.Parameters.AddWithValue("@Price", Price).SqlDbType = SqlDbType.Float;
             SqlCmd.Parameters.AddWithValue("@Comment", Comment).SqlDbType = SqlDbType.NVarChar;
             SqlCmd.Parameters.AddWithValue("@UserId", UserId).SqlDbType = SqlDbType.BigInt;
             return Execute();
