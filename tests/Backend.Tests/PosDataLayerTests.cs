@@ -41,5 +41,14 @@ namespace Backend.Tests
             Assert.Equal("Data Source=karin; Initial Catalog=KarinDb; Persist Security Info=True; User ID=k; Password=kp", db.CreateOnlineScaleConnectionString(2));
             Assert.Equal("Data Source=; Initial Catalog=; Persist Security Info=True; Integrated Security=True", db.CreateOnlineScaleConnectionString(5));
         }
+
+        [Fact]
+        public void Food_court_connection_on_a_default_instance_has_no_instance_suffix()
+        {
+            Parameters.FoodCourt_Groups_DatabaseInfo = new DP_OtherDatabaseInfo { ServerInstance = "court", SqlInstanceName = "", DatabaseName = "CourtDb", Username = "u", Password = "p" };
+            string court = "Data Source=court; Initial Catalog=CourtDb; Persist Security Info=True; User ID=u; Password=p";
+            Assert.Equal(court, db.Create_FoodCourt_Groups_ConnectionString());
+            Assert.Equal(court, new FoodCourt_DataBase().Create_FoodCourt_Groups_ConnectionString());
+        }
     }
 }

@@ -144,13 +144,13 @@ namespace DataAccess
         }
 
         /// <summary>
-        /// This always appends the instance name, unlike CreateOtherConnectionString, which uses
-        /// ServerInstance alone.
+        /// The instance name is appended only when set, so an empty SqlInstanceName targets the
+        /// default instance.
         /// </summary>
         public string Create_FoodCourt_Groups_ConnectionString()
         {
             string consString = "";
-            consString += "Data Source=" + Parameters.FoodCourt_Groups_DatabaseInfo.ServerInstance + "\\" + Parameters.FoodCourt_Groups_DatabaseInfo.SqlInstanceName + "; ";
+            consString += "Data Source=" + Parameters.FoodCourt_Groups_DatabaseInfo.ServerInstance + (string.IsNullOrEmpty(Parameters.FoodCourt_Groups_DatabaseInfo.SqlInstanceName) ? "" : "\\" + Parameters.FoodCourt_Groups_DatabaseInfo.SqlInstanceName) + "; ";
             consString += "Initial Catalog=" + Parameters.FoodCourt_Groups_DatabaseInfo.DatabaseName + "; Persist Security Info=True; ";
             if (Parameters.FoodCourt_Groups_DatabaseInfo.Username.Trim() == "")
                 consString += "Integrated Security=True";
@@ -169,7 +169,7 @@ namespace DataAccess
         public string Create_FoodCourt_Main_ConnectionString()
         {
             string consString = "";
-            consString += "Data Source=" + Parameters.DP_BranchSetting.MainDataBaseAddress + "\\" + Parameters.DP_BranchSetting.MainDataBaseSqlInstance + "; ";
+            consString += "Data Source=" + Parameters.DP_BranchSetting.MainDataBaseAddress + (string.IsNullOrEmpty(Parameters.DP_BranchSetting.MainDataBaseSqlInstance) ? "" : "\\" + Parameters.DP_BranchSetting.MainDataBaseSqlInstance) + "; ";
             consString += "Initial Catalog=" + Parameters.DP_BranchSetting.MainDataBaseName + "; Persist Security Info=True; ";
             consString += "User ID=" + Parameters.DataBaseUserName + "; ";
             consString += "Password=" + Parameters.DataBasePassword;

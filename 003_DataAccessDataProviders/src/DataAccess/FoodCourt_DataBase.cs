@@ -18,9 +18,9 @@ namespace DataAccess
         public string Create_FoodCourt_Groups_ConnectionString()
         {
             string consString = "";
-            // The instance name is always appended, so an empty SqlInstanceName leaves a trailing
-            // backslash.
-            consString += "Data Source=" + Parameters.FoodCourt_Groups_DatabaseInfo.ServerInstance + "\\" + Parameters.FoodCourt_Groups_DatabaseInfo.SqlInstanceName + "; ";
+            // The instance name is appended only when set, so an empty SqlInstanceName targets the
+            // default instance.
+            consString += "Data Source=" + Parameters.FoodCourt_Groups_DatabaseInfo.ServerInstance + (string.IsNullOrEmpty(Parameters.FoodCourt_Groups_DatabaseInfo.SqlInstanceName) ? "" : "\\" + Parameters.FoodCourt_Groups_DatabaseInfo.SqlInstanceName) + "; ";
             consString += "Initial Catalog=" + Parameters.FoodCourt_Groups_DatabaseInfo.DatabaseName + "; Persist Security Info=True; ";
             if (Parameters.FoodCourt_Groups_DatabaseInfo.Username.Trim() == "")
                 consString += "Integrated Security=True";
