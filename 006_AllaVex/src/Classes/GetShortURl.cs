@@ -17,7 +17,7 @@ namespace AllaVex.Classes
         {
             try
             {
-                var client = new RestClient("https://brly.ir/api.php?signature=YOUR_SHORTENER_SIGNATURE&url=" + longUrl + "&format=json&action=shorturl");
+                var client = new RestClient("https://brly.ir/api.php?signature=YOUR_SHORTENER_SIGNATURE&url=" + Uri.EscapeDataString(longUrl) + "&format=json&action=shorturl");
                 var request = new RestRequest(Method.POST);
                 request.AddHeader("Content-Type", "application/json");
 
