@@ -85,6 +85,7 @@ namespace AllaVex
                 {
                     lblMessage.Text = "تراکنش با موفقیت انجام شد ولی حساب کاربری شما شارژ نشد.<br />لطفا با تیم پشتیبانی تماس بگیرید.<br />" + chargeResult;
                     lblMessage.ForeColor = System.Drawing.Color.Red;
+                    return;
                 }
                 else
                 {

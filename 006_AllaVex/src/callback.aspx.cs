@@ -68,6 +68,7 @@ namespace AllaVex
                                 "<br />لطفا با تیم پشتیبانی تماس بگیرید.<br />" + resultCharge;
 
                             lblMessage.ForeColor = System.Drawing.Color.Red;
+                            return;
                         }
                         else
                         {

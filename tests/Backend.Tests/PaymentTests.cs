@@ -66,7 +66,7 @@ namespace Backend.Tests
             be.MarkPaid("zarinpal/paid.txt", "A-6103\t1100");
             Assert.Equal("تراکنش با موفقیت انجام شد ولی حساب کاربری شما شارژ نشد.<br />لطفا با تیم پشتیبانی تماس بگیرید.<br />اعتبار حساب اصلی کافی نیست.",
                 Message("PayAmountCallback.aspx?Authority=A-6103&Status=OK"));
-            Assert.Equal("2:,3:100,4:", Statuses(id));
+            Assert.Equal("2:,3:100", Statuses(id));
         }
 
         [Fact]
@@ -78,6 +78,11 @@ namespace Backend.Tests
             Assert.Equal("حساب پیامک رسان شما با موفقیت شارژ شد.", Message($"callback.aspx/{trans}"));
             Assert.Equal("2:,3:255,4:", Statuses(id));
             Assert.Contains("sub-6101\tx\t10099\tmain", System.IO.File.ReadAllText(be.StubFile("smspanel/accounts.txt")));
+            be.SmsAccounts("main main-pass 10", "sub-6101 x 0 main");
+            id = Order("A-6105");
+            trans = Convert.ToInt64(be.Sql("BradetoCustomers", "INSERT INTO Transactions (RefId, Amount) VALUES (@id, 10099); SELECT SCOPE_IDENTITY() AS Id;", "@id", id).Rows[0]["Id"]);
+            Assert.StartsWith("تراکنش با موفقیت انجام شد ولی حساب کاربری شما شارژ نشد.", Message($"callback.aspx/{trans}"));
+            Assert.Equal("2:,3:255", Statuses(id));
             Assert.StartsWith("تراکنش موردنظر پیدا نشد.", Message("callback.aspx/999999"));
             Assert.StartsWith("تراکنش موردنظر پیدا نشد.", Message("callback.aspx"));
         }
