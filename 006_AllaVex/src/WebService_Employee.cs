@@ -97,7 +97,7 @@ namespace AllaVex
 
                 Item.Id = R["Id"].ToString();
                 Item.FullName = R["FullName"].ToString();
-                Item.Password = R["Password"].ToString();
+                Item.Password = string.Empty;
                 Item.EmployeeGroupId = R["EmployeeGroupId"].ToString();
 
                 EmpArray[i] = Item;

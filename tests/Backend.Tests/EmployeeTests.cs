@@ -43,6 +43,7 @@ namespace Backend.Tests
             var list = svc.Select_Employee_List(Pass, ref res);
             Assert.Equal(1, res);
             Assert.Equal(new[] { "مریم", "رضا" }, list.Select(e => e.FullName).ToArray());
+            Assert.All(list, e => Assert.Equal("", e.Password));
 
             string inId = svc.Save_Employee_InOut(Pass, reza, "r-pass", "ورود");
             Assert.True(long.Parse(inId) > 0);
