@@ -26,20 +26,20 @@ done
 fcgiport=$((port + 1000))
 export MONO_IOMAP=all
 
-if [ ! -f 006_AllaVex/bin/Debug/net48/AllaVex.dll ] || [ ! -f stubs/SqlServer/bin/Debug/net48/SqlServerStandIn.exe ] || [ ! -f stubs/OutsideServices/bin/Debug/net48/OutsideServices.dll ] \
-   || [ -n "$(find 00*/src stubs -name '*.cs' -newer 006_AllaVex/bin/Debug/net48/AllaVex.dll 2>/dev/null | head -1)" ]; then
-  for p in 006_AllaVex/AllaVex.csproj stubs/SqlServer/SqlServerStandIn.csproj stubs/OutsideServices/OutsideServices.csproj; do
+if [ ! -f AllaVex/bin/Debug/net48/AllaVex.dll ] || [ ! -f stubs/SqlServer/bin/Debug/net48/SqlServerStandIn.exe ] || [ ! -f stubs/OutsideServices/bin/Debug/net48/OutsideServices.dll ] \
+   || [ -n "$(find */src stubs -name '*.cs' -newer AllaVex/bin/Debug/net48/AllaVex.dll 2>/dev/null | head -1)" ]; then
+  for p in AllaVex/AllaVex.csproj stubs/SqlServer/SqlServerStandIn.csproj stubs/OutsideServices/OutsideServices.csproj; do
     dotnet build "$p" -v q -nologo >/dev/null
   done
 fi
 
 rm -rf "$run/site" "$run/data" "$run/nginx"
 mkdir -p "$run/site/bin" "$run/site/stubs" "$run/site/App_Data/stubs/smspanel" "$run/site/Log" "$run/data" "$run/nginx"
-cp 006_AllaVex/*.asmx 006_AllaVex/*.aspx 006_AllaVex/*.ashx "$run/site/"
+cp AllaVex/*.asmx AllaVex/*.aspx AllaVex/*.ashx "$run/site/"
 cp stubs/OutsideServices/site/*.asmx "$run/site/stubs/"
-cp 006_AllaVex/bin/Debug/net48/*.dll stubs/OutsideServices/bin/Debug/net48/OutsideServices.dll "$run/site/bin/"
+cp AllaVex/bin/Debug/net48/*.dll stubs/OutsideServices/bin/Debug/net48/OutsideServices.dll "$run/site/bin/"
 sed -e "s/127.0.0.1,14330/127.0.0.1,$sqlport/g" -e "s/127.0.0.1:8080/127.0.0.1:$port/g" \
-    -e "s|value=\"App_Data/stubs\"|value=\"$run/site/App_Data/stubs\"|" 006_AllaVex/Web.config > "$run/site/Web.config"
+    -e "s|value=\"App_Data/stubs\"|value=\"$run/site/App_Data/stubs\"|" AllaVex/Web.config > "$run/site/Web.config"
 touch "$run/site/App_Data/stubs/smspanel/accounts.txt" "$run/site/App_Data/stubs/smspanel/outbox.txt"
 
 cleanup() { "$root/start.sh" stop "$run"; }

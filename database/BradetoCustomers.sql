@@ -1,6 +1,6 @@
 -- Main customer database (connection string BradetoCon): the tables and the stored procedures that
--- the web app reaches, with the parameters that 007 Customer_BusinessLogic sends and the columns
--- that 006 AllaVex reads. Batches are separated by GO.
+-- the web app reaches, with the parameters that Customer_BusinessLogic sends and the columns
+-- that AllaVex reads. Batches are separated by GO.
 
 CREATE TABLE AdminMacs (Id BIGINT IDENTITY(1,1) PRIMARY KEY, Mac NVARCHAR(20) NOT NULL, Comment NVARCHAR(200) NULL);
 CREATE TABLE Users (Id BIGINT IDENTITY(1,1) PRIMARY KEY, Username NVARCHAR(50) NOT NULL, Password NVARCHAR(50) NOT NULL, FullName NVARCHAR(100) NULL, AgentId BIGINT NOT NULL DEFAULT 0, IsActive BIT NOT NULL DEFAULT 1);
@@ -40,7 +40,7 @@ CREATE TABLE ChargeSMS_PackLogs (Id BIGINT IDENTITY(1,1) PRIMARY KEY, ChargeId B
 -- Internal payment transactions; RefId points at the ChargeSMS_Packs row they pay for.
 CREATE TABLE Transactions (Id BIGINT IDENTITY(1,1) PRIMARY KEY, RefId BIGINT NOT NULL, Amount BIGINT NOT NULL DEFAULT 0, TransDate DATETIME DEFAULT GETDATE());
 
--- Invoices sent for online payment (006 FactorFunc): the header keeps the sender's FactorId, the
+-- Invoices sent for online payment (AllaVex FactorFunc): the header keeps the sender's FactorId, the
 -- temporary id its lines are stored under, and the token of its payment link.
 CREATE TABLE WebFactors (Id BIGINT IDENTITY(1,1) PRIMARY KEY, FactorId BIGINT NOT NULL, FactorNumber BIGINT NOT NULL, FactorDate DATETIME NOT NULL,
     FactorService DECIMAL(18,2) NOT NULL, FactorDelivery DECIMAL(18,2) NOT NULL, FactorDiscount DECIMAL(18,2) NOT NULL, FactorTax DECIMAL(18,2) NOT NULL,

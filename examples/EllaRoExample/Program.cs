@@ -1,4 +1,4 @@
-// Calls the licence helpers of 001 EllaRo that the web app does not call, on codes it makes
+// Calls the licence helpers of EllaRo that the web app does not call, on codes it makes
 // itself, and prints what they compute: system codes, serials and their checks, request codes and
 // activation serials, in ToolFuncs and in the older Funcs.
 // Usage: EllaRoExample.exe [pack number] [national code]

@@ -1,4 +1,4 @@
-// Plays the point-of-sale program's part for its data layer (002 BusinessLogic, 003 DataAccess):
+// Plays the point-of-sale program's part for its data layer (BusinessLogic, DataAccess):
 // points DataAccess.Parameters at a SQL Server (the stand-in started by ./start.sh), checks the
 // connection, reads the server's version, then stores three items of its own with Run_NoOut_Query
 // (which takes text only, so no outside value goes into it) and prints what Run_Query reads back.

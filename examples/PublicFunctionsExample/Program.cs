@@ -1,4 +1,4 @@
-// Calls the helpers of 008 PublicFunctions that the web app does not call, on input it makes itself,
+// Calls the helpers of PublicFunctions that the web app does not call, on input it makes itself,
 // and prints what they compute: the SMS text and number helpers, Encrypt_Decrypt and CryptoHelper,
 // the Persian calendar, the firewall rules (through the WindowsFirewallHelper stand-in, whose rules
 // file this example writes) and the font check and install (which reports "-1": no COM here).

@@ -1,4 +1,4 @@
-// Plays the caller of two helpers of 006 AllaVex that no page calls, against the back end started by
+// Plays the caller of two helpers of AllaVex that no page calls, against the back end started by
 // ./start.sh with its default ports (App.config): FactorFunc.Save_Factor saves two invoices with their
 // lines and prints their payment links; RalvirioWebServiceFuncs creates an SMS sub-account for a pack,
 // reads its credit, changes its password and asks for a charge. The vendor's main SMS account and the

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Backend.Tests
 {
-    // The helper libraries' own jobs that the web app does not reach (008 PublicFunctions, 001 EllaRo.Funcs).
+    // The helper libraries' own jobs that the web app does not reach (PublicFunctions, EllaRo.Funcs).
     public class LibraryTests
     {
         [Fact]

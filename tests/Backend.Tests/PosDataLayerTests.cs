@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Backend.Tests
 {
-    // The point-of-sale data layer's connection-string rules (003 DataAccess.DataBase).
+    // The point-of-sale data layer's connection-string rules (DataAccess.DataBase).
     public class PosDataLayerTests
     {
         readonly DataBase db = new DataBase();
