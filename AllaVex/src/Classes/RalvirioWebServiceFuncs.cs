@@ -34,7 +34,7 @@ namespace AllaVex.Classes
         {
             try
             {
-                long balance = 0;
+                long subAccountId = 0;
 
                 string MainUserName = "";
                 string MainPassword = "";
@@ -53,7 +53,7 @@ namespace AllaVex.Classes
 
                 // The remote service receives the plain password. It is hashed only afterwards,
                 // for local storage.
-                string Result = RalvirioService.Create_SubAccount(MainUserName, MainPassword, LineNumber, UserName, Password, 50000, DateTime.Now.AddYears(5), PackNumber, CustomerName, Mobile, out balance);
+                string Result = RalvirioService.Create_SubAccount(MainUserName, MainPassword, LineNumber, UserName, Password, 50000, DateTime.Now.AddYears(5), PackNumber, CustomerName, Mobile, out subAccountId);
 
                 if (string.IsNullOrEmpty(Result))
                 {
@@ -86,8 +86,8 @@ namespace AllaVex.Classes
                 if (dtSMSAccountInfo == null || dtSMSAccountInfo.Rows.Count == 0)
                     return "دریافت اطلاعات حساب پیامک رسان با خطا مواجه شد.";
 
-                long balance = 0;
-                string result = RalvirioService.FastSend(dtSMSAccountInfo.Rows[0]["UserName"].ToString(), dtSMSAccountInfo.Rows[0]["Password"].ToString(), dtSMSAccountInfo.Rows[0]["LineNumber"].ToString(), Mobile, Message, false, false, false, out balance);
+                long reference = 0;
+                string result = RalvirioService.FastSend(dtSMSAccountInfo.Rows[0]["UserName"].ToString(), dtSMSAccountInfo.Rows[0]["Password"].ToString(), dtSMSAccountInfo.Rows[0]["LineNumber"].ToString(), Mobile, Message, false, false, false, out reference);
 
                 return result;
             }
@@ -105,8 +105,8 @@ namespace AllaVex.Classes
         {
             try
             {
-                long balance = 0;
-                string result = RalvirioService.FastSend(UserName, Password, LineNumber, Mobile, Message, false, false, false, out balance);
+                long reference = 0;
+                string result = RalvirioService.FastSend(UserName, Password, LineNumber, Mobile, Message, false, false, false, out reference);
 
                 return result;
             }
