@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Backend.Tests
 {
-    // J10-J13: staff attendance through WebService_Employee as the host calls it.
+    // Staff attendance through WebService_Employee as the host calls it.
     [Collection("back end")]
     public class EmployeeTests
     {

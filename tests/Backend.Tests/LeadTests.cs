@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Backend.Tests
 {
-    // J7 and J8: marketer leads, from MarketerService and Survey.ashx, listed and cleared on Survey.aspx.
+    // Marketer leads, from MarketerService and Survey.ashx, listed and cleared on Survey.aspx.
     [Collection("back end")]
     public class LeadTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Backend.Tests
 {
-    // J1-J4: licence serials, activation, heartbeat and deactivation through Service as the host calls it.
+    // Licence serials, activation, heartbeat and deactivation through Service as the host calls it.
     [Collection("back end")]
     public class LicenceTests
     {

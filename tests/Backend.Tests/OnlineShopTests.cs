@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Backend.Tests
 {
-    // J6: the online-shop admin panel account through OnlineShopService as the host calls it.
+    // The online-shop admin panel account through OnlineShopService as the host calls it.
     [Collection("back end")]
     public class OnlineShopTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Backend.Tests
 {
-    // J14-J16: the SMS-credit payment returns and the SEP trial pages, over HTTP through the gateway stand-ins.
+    // The SMS-credit payment returns and the SEP trial pages, over HTTP through the gateway stand-ins.
     [Collection("back end")]
     public class PaymentTests
     {

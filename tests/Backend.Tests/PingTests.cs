@@ -9,7 +9,7 @@ namespace Backend.Tests
         readonly BackEnd be;
         public PingTests(BackEnd be) { this.be = be; }
 
-        // J5: the reachability checks, over SOAP as the clients call them
+        // The reachability checks, over SOAP as the clients call them
         [Fact]
         public void Services_answer_their_ping()
         {

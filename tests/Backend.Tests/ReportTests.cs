@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Backend.Tests
 {
-    // J9: the shop owner's sales dashboard through WebService_AdminReporter as the host calls it.
+    // The shop owner's sales dashboard through WebService_AdminReporter as the host calls it.
     [Collection("back end")]
     public class ReportTests
     {

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Backend.Tests
 {
-    // J17, J18 and J19: the SMS-line request and status links and the upload page, over HTTP.
+    // The SMS-line request and status links and the upload page, over HTTP.
     [Collection("back end")]
     public class SmsLineTests
     {
