@@ -340,10 +340,10 @@ namespace BusinessLogic
         public bool Pr_InsUp_MoveInfoSetting()
         {
             Command_SP("Pr_InsUp_MoveInfoSetting");
-            SqlCmd.Parameters.AddWithValue("@ServerName", Parameters.DP_MainDCytaBex.Servername).SqlDbType = SqlDbType.NVarChar;
-            SqlCmd.Parameters.AddWithValue("@DatabaseName", Parameters.DP_MainDCytaBex.DBName).SqlDbType = SqlDbType.NVarChar;
-            SqlCmd.Parameters.AddWithValue("@Username", Parameters.DP_MainDCytaBex.UserName).SqlDbType = SqlDbType.NVarChar;
-            SqlCmd.Parameters.AddWithValue("@Password", Parameters.DP_MainDCytaBex.Password).SqlDbType = SqlDbType.NVarChar;
+            SqlCmd.Parameters.AddWithValue("@ServerName", Parameters.DP_MainDataBase.Servername).SqlDbType = SqlDbType.NVarChar;
+            SqlCmd.Parameters.AddWithValue("@DatabaseName", Parameters.DP_MainDataBase.DBName).SqlDbType = SqlDbType.NVarChar;
+            SqlCmd.Parameters.AddWithValue("@Username", Parameters.DP_MainDataBase.UserName).SqlDbType = SqlDbType.NVarChar;
+            SqlCmd.Parameters.AddWithValue("@Password", Parameters.DP_MainDataBase.Password).SqlDbType = SqlDbType.NVarChar;
             SqlCmd.Parameters.AddWithValue("@UserId", Parameters.UserId).SqlDbType = SqlDbType.BigInt;
             return Execute();
         }

@@ -116,14 +116,14 @@ namespace DataAccess
         public string CreateMainDBConnectionString()
         {
             string consString = "";
-            consString += "Data Source=" + Parameters.DP_MainDCytaBex.Servername + "; ";
-            consString += "Initial Catalog=" + Parameters.DP_MainDCytaBex.DBName + "; Persist Security Info=True; ";
-            if (Parameters.DP_MainDCytaBex.UserName.Trim() == "")
+            consString += "Data Source=" + Parameters.DP_MainDataBase.Servername + "; ";
+            consString += "Initial Catalog=" + Parameters.DP_MainDataBase.DBName + "; Persist Security Info=True; ";
+            if (Parameters.DP_MainDataBase.UserName.Trim() == "")
                 consString += "Integrated Security=True";
             else
             {
-                consString += "User ID=" + Parameters.DP_MainDCytaBex.UserName + "; ";
-                consString += "Password=" + Parameters.DP_MainDCytaBex.Password;
+                consString += "User ID=" + Parameters.DP_MainDataBase.UserName + "; ";
+                consString += "Password=" + Parameters.DP_MainDataBase.Password;
             }
             return consString;
         }

@@ -15,7 +15,7 @@ namespace DataAccess
         #region Setting Items
         /// <summary>
         /// Settings objects start as null and must be loaded before use. Connection builders
-        /// dereference several of them, such as DP_MainDCytaBex and the scale settings.
+        /// dereference several of them, such as DP_MainDataBase and the scale settings.
         /// </summary>
         public static DataProviders.DP_TotalSettingItems DP_TotalSettingItem = null;
         public static DataProviders.DP_TempFactorSettingItems DP_TempFactorSettingItem = null;
@@ -87,7 +87,7 @@ namespace DataAccess
         public static DataProviders.DP_CompanyItems DP_CompanyInfo = null;
         public static DataProviders.DP_FactorSettingsItem DP_FactorSettings = null;
         public static DataProviders.DP_PosSettingItems DP_PosSetting = null;
-        public static DataProviders.DP_MainDCytaBexItems DP_MainDCytaBex = null;
+        public static DataProviders.DP_MainDataBaseItems DP_MainDataBase = null;
         public static DataProviders.DP_MahakScaleSettingItems DP_MahakScale = null;
         public static List<DataProviders.DP_MenuItemColors> lstMenuColors = null;
         #region Kish
