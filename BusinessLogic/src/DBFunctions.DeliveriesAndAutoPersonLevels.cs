@@ -633,19 +633,9 @@ namespace BusinessLogic
             SqlCmd.Parameters.AddWithValue("@Score", Data.Score).SqlDbType = SqlDbType.BigInt;
             SqlCmd.Parameters.AddWithValue("@RefId", Data.RefId).SqlDbType = SqlDbType.BigInt;
 
-            // When neither date is set, both are sent explicitly as DBNull so the procedure
-            // receives SQL NULL for the pair. In every other case each value is passed, and an
-            // unset one is sent as DBNull.
-            if (!Data.FromDateItem.HasValue && !Data.ToDateItem.HasValue)
-            {
-                SqlCmd.Parameters.AddWithValue("@FromDateItem", DBNull.Value).SqlDbType = SqlDbType.DateTime;
-                SqlCmd.Parameters.AddWithValue("@ToDateItem", DBNull.Value).SqlDbType = SqlDbType.DateTime;
-            }
-            else
-            {
-                SqlCmd.Parameters.AddWithValue("@FromDateItem", (object)Data.FromDateItem ?? DBNull.Value).SqlDbType = SqlDbType.DateTime;
-                SqlCmd.Parameters.AddWithValue("@ToDateItem", (object)Data.ToDateItem ?? DBNull.Value).SqlDbType = SqlDbType.DateTime;
-            }
+            // An unset date is sent as DBNull, so the procedure receives SQL NULL for it.
+            SqlCmd.Parameters.AddWithValue("@FromDateItem", (object)Data.FromDateItem ?? DBNull.Value).SqlDbType = SqlDbType.DateTime;
+            SqlCmd.Parameters.AddWithValue("@ToDateItem", (object)Data.ToDateItem ?? DBNull.Value).SqlDbType = SqlDbType.DateTime;
 
             SqlCmd.Parameters.AddWithValue("@AutoPersonLevel_Id", Data.AutoPersonLevel_Id).SqlDbType = SqlDbType.BigInt;
 
