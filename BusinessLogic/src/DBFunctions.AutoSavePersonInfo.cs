@@ -16,7 +16,7 @@ namespace BusinessLogic
             SqlCmd.Parameters.AddWithValue("@AutoSave", Data.AutoSave).SqlDbType = SqlDbType.Bit;
             SqlCmd.Parameters.AddWithValue("@PersonGroupId", Data.PersonGroupId).SqlDbType = SqlDbType.BigInt;
             SqlCmd.Parameters.AddWithValue("@AutoUpdate", Data.AutoUpdate).SqlDbType = SqlDbType.Bit;
-            SqlCmd.Parameters.AddWithValue("@SetPersonNumber", Data.SendSMSAfterSaveForm).SqlDbType = SqlDbType.Bit;
+            SqlCmd.Parameters.AddWithValue("@SendSMSAfterSaveForm", Data.SendSMSAfterSaveForm).SqlDbType = SqlDbType.Bit;
             SqlCmd.Parameters.AddWithValue("@ShowOtherPersonInfoForm", Data.ShowOtherPersonInfoForm).SqlDbType = SqlDbType.NVarChar;
             SqlCmd.Parameters.AddWithValue("@ShowFormType", Data.ShowFormType).SqlDbType = SqlDbType.Int;
             SqlCmd.Parameters.AddWithValue("@ForceMobile", Data.ForceMobile).SqlDbType = SqlDbType.Bit;

@@ -17,7 +17,7 @@ namespace BusinessLogic
                 Cmd.Connection = cn;
                 Cmd.CommandType = CommandType.StoredProcedure;
                 Cmd.CommandText = "Pr_Select_CheckBarCode";
-                Cmd.Parameters.AddWithValue("@BarCode", Barcode).SqlDbType = SqlDbType.BigInt;
+                Cmd.Parameters.AddWithValue("@BarCode", Barcode).SqlDbType = SqlDbType.NVarChar;
                 Cmd.Parameters.AddWithValue("@DetailBarcodeId", DetailBacodeId).SqlDbType = SqlDbType.BigInt;
                 Cmd.Parameters.AddWithValue("@ProductId", ProductId).SqlDbType = SqlDbType.BigInt;
                 Cmd.Parameters.AddWithValue("@RetId", 0).Direction = ParameterDirection.Output;

@@ -419,10 +419,8 @@ namespace BusinessLogic
                 cmd.Parameters.AddWithValue("@TaxPrecent", Data.TaxPrecent).SqlDbType = SqlDbType.Float;
                 cmd.Parameters.AddWithValue("@PackagingCostPrecent", Data.PackagingCostPrecent).SqlDbType = SqlDbType.Decimal;
                 cmd.Parameters.AddWithValue("@PackagingCostAmount", Data.PackagingCostAmount).SqlDbType = SqlDbType.Decimal;
-                // Both @Country_Manufacture and @BrandName are taken from PackagingCostAmount and
-                // sent as NVarChar.
-                cmd.Parameters.AddWithValue("@Country_Manufacture", Data.PackagingCostAmount).SqlDbType = SqlDbType.NVarChar;
-                cmd.Parameters.AddWithValue("@BrandName", Data.PackagingCostAmount).SqlDbType = SqlDbType.NVarChar;
+                cmd.Parameters.AddWithValue("@Country_Manufacture", Data.Country_Manufacture).SqlDbType = SqlDbType.NVarChar;
+                cmd.Parameters.AddWithValue("@BrandName", Data.BrandName).SqlDbType = SqlDbType.NVarChar;
 
                 cmd.Parameters.AddWithValue("@ResId", 0).Direction = ParameterDirection.Output;
 

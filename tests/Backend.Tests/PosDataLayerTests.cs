@@ -1,16 +1,23 @@
+using System.Linq;
+using BusinessLogic;
 using DataAccess;
 using DataAccess.DataProviders;
 using Xunit;
 
 namespace Backend.Tests
 {
-    // The point-of-sale data layer's connection-string rules (DataAccess.DataBase).
+    // The point-of-sale data layer's connection-string rules (DataAccess.DataBase) and the values its
+    // procedure calls send (BusinessLogic), against the SQL Server stand-in; it sets the shared
+    // DataAccess.Parameters, so it runs with the back end's tests, one at a time.
+    [Collection("back end")]
     public class PosDataLayerTests
     {
         readonly DataBase db = new DataBase();
+        readonly BackEnd be;
 
-        public PosDataLayerTests()
+        public PosDataLayerTests(BackEnd be)
         {
+            this.be = be;
             Parameters.ServerIp = "shop-server";
             Parameters.SqlInstanceName = "Bradeto";
             Parameters.DataBaseName = "ShopDb";
@@ -49,6 +56,31 @@ namespace Backend.Tests
             string court = "Data Source=court; Initial Catalog=CourtDb; Persist Security Info=True; User ID=u; Password=p";
             Assert.Equal(court, db.Create_FoodCourt_Groups_ConnectionString());
             Assert.Equal(court, new FoodCourt_DataBase().Create_FoodCourt_Groups_ConnectionString());
+        }
+
+        [Fact]
+        public void Barcodes_auto_save_settings_and_branch_products_reach_their_own_parameters()
+        {
+            Parameters.ServerIp = "127.0.0.1";
+            Parameters.SqlInstanceName = "SQLEXPRESS," + be.SqlPort;
+            Parameters.DataBaseName = "master";
+            Parameters.DataBasePassword = "StandIn#1";
+            Parameters.FoodCourt_Groups_DatabaseInfo = new DP_OtherDatabaseInfo { ServerInstance = "127.0.0.1", SqlInstanceName = "SQLEXPRESS," + be.SqlPort, DatabaseName = "master", Username = "sa", Password = "StandIn#1" };
+            // The point-of-sale program's procedures are not in this repository: these take each
+            // parameter under its field's name and answer whether the value came through.
+            be.Sql("master", "CREATE PROCEDURE Pr_Select_CheckBarCode @BarCode NVARCHAR(50), @DetailBarcodeId BIGINT, @ProductId BIGINT, @RetId INT OUTPUT AS SET @RetId = LEN(@BarCode);");
+            be.Sql("master", "CREATE PROCEDURE Pr_Ins_AutoSavePersonInfoSetting @UserId BIGINT, @AutoSave BIT, @PersonGroupId BIGINT, @AutoUpdate BIT, @SendSMSAfterSaveForm BIT, @ShowOtherPersonInfoForm NVARCHAR(50), @ShowFormType INT, @ForceMobile BIT, @ForceName BIT, @LimitAmount DECIMAL(18,2), @ShowReagentPanel INT, @ByUserId BIGINT AS IF @SendSMSAfterSaveForm <> 1 THROW 50000, N'SMS flag lost', 1;");
+            string[] fields = ("ProductId ProductName GroupId GroupName Unit UnitName UnitType SellPrice ProductType Barcode Comment ProductName2 doNotDiscount DiscountPrecent AllowNegative Notify " +
+                "ExpireDate CreateDate CreateDateType ExpireDateType Unit2 Unit2Name Unit2Type UnitsFormulaActive UnitsFormula SellPrice2 Unit2Barcode DefaultUnit IgnoreStock Show PriceOnProduct TaxPrecent " +
+                "PackagingCostPrecent PackagingCostAmount Country_Manufacture BrandName").Split(' ');
+            be.Sql("master", "CREATE PROCEDURE Pr_InsUp_Product_ForBranch " + string.Concat(fields.Select(f => "@" + f + " NVARCHAR(200) = NULL, ")) +
+                "@ResId INT OUTPUT AS IF @Country_Manufacture = N'ایران' AND @BrandName = N'گلستان' SET @ResId = 1; ELSE SET @ResId = -1;");
+
+            var pos = new DBFunctions();
+            Assert.Equal("5", pos.Pr_Select_CheckBarCode("00123", "1", "0"));
+            Assert.Equal("4", pos.Pr_Select_CheckBarCode("AB12", "1", "0"));
+            Assert.True(pos.Pr_Ins_AutoSavePersonInfoSetting(new AutoSavePersonInfoSettingItems { UserId = "1", PersonGroupId = "2", SendSMSAfterSaveForm = true, ShowOtherPersonInfoForm = "0", ByUserId = "1" }));
+            Assert.Equal("1", new FoodCourt_DBFunctions().Pr_InsUp_Product_ForBranch(new DP_ProductItems { t_productID = "5", t_product = "چای", PackagingCostAmount = 250, Country_Manufacture = "ایران", BrandName = "گلستان" }));
         }
     }
 }
