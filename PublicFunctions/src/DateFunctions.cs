@@ -391,6 +391,7 @@ namespace PublicFunctions
             }
             catch
             {
+                return "";
             }
 
             return Convert_Miladi_To_Shamsi((DateTime)dtTemp, 1);

@@ -18,6 +18,14 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void Gregorian_date_strings_turn_Persian_and_malformed_ones_give_no_date()
+        {
+            Assert.Equal("01/01/1404", DateFunctions.ConvertDateFromString("2025-03-21"));
+            Assert.Equal("", DateFunctions.ConvertDateFromString("2025-02-30"));
+            Assert.Equal("", DateFunctions.ConvertDateFromString("2025-3"));
+        }
+
+        [Fact]
         public void SMS_helpers_find_mobiles_and_count_parts()
         {
             Assert.Equal(new[] { "9121234567", "9351112233" }, SMS_Funcs.Get_Mobiles_FromPhones("۰۹۱۲۱۲۳۴۵۶۷-02188776655-00989351112233-09121234567").ToArray());
